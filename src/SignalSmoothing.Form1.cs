@@ -730,6 +730,7 @@ namespace SignalSmoothing
 
         private SirialNumbers.clsSirialNumbers SirialNumber = new SirialNumbers.clsSirialNumbers();
         private string SerialNumberKEY = "00000-00000-00000-00000-00000";
+        private bool mLoaded = false;
 
         public frm_main()
         {
@@ -749,6 +750,10 @@ namespace SignalSmoothing
         //----------------------
         private void frm_main_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the window handle is recreated, as a change of
+            // ShowInTaskbar does; only the first Load starts the program.
+            if (mLoaded == true) { return; }
+            mLoaded = true;
 
             //
             //アプリ多重起動防止

@@ -64,7 +64,8 @@ namespace SignalSmoothing
 
 
             // With no data loaded, the upper limit is a fixed 2048 and the range label is left
-            // blank. Once data is loaded, the limit becomes the size of the second data set.
+            // blank. Once data is loaded, the limit becomes the input's point count, since the
+            // smoothing averages that many input points at each end.
             if (clsCommon.LOAD_DATA_FLAG == 0)
             {
                 // Maximum is set before Value in both branches, so the new Value is checked
@@ -75,14 +76,14 @@ namespace SignalSmoothing
             }
             else
             {
-                // For example, with gDataCount2 = 500 the spinner accepts 1 to 500 and the label
+                // For example, with gDataCount = 500 the spinner accepts 1 to 500 and the label
                 // reads "( 1 ～ 500 )".
-                this.numPoints.Maximum = (decimal)clsGraphLib.gDataCount2;
-                this.lblMaxPoints.Text = "( 1 ～ " + clsGraphLib.gDataCount2.ToString() + " )";
+                this.numPoints.Maximum = (decimal)clsGraphLib.gDataCount;
+                this.lblMaxPoints.Text = "( 1 ～ " + clsGraphLib.gDataCount.ToString() + " )";
                 this.numPoints.Value = (decimal)clsSmoothing.SHIRLEY_POINTS;
             }
-            // The group title shows gDataCount, the first data set's count, while the limit above
-            // comes from gDataCount2.
+            // The group title shows gDataCount, the first data set's count, which is also the
+            // limit above.
             this.groupBox1.Text = "基線:Shirley法 Smoothing 設定 ( Input " + clsGraphLib.gDataCount.ToString() + " Points )";
 
         }
@@ -674,8 +675,7 @@ namespace SignalSmoothing
 
 
         /// <summary>
-        /// The second data set's count. The Shirley dialog uses it as the upper limit for the point
-        /// count once data is loaded.
+        /// The second data set's count: the number of points in the last smoothing result.
         /// </summary>
         public static int gDataCount2 = 0;
         public static double[] gDataX2 = { 1.0 };
