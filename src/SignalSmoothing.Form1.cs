@@ -2377,6 +2377,9 @@ namespace SignalSmoothing
 
             try
             {
+                // The X-file mode restored from SignalSmoothing.ini reads its X values on first use.
+                if (clsCommon.SPLINE_HOKANX_FLAG != 0 && clsSmoothing.SPLINE_HOKAN_X == null)
+                { clsSmoothing.SPLINE_HOKAN_POINTS = clsDataFile.Get_XFile_Data(clsCommon.SPLINE_HOKANX_FILE, ref clsSmoothing.SPLINE_HOKAN_X); }
 
                 double[] b2 = null;
 
@@ -2556,6 +2559,8 @@ namespace SignalSmoothing
 
             try
             {
+                if (clsCommon.LSM_HOKANX_FLAG != 0 && clsSmoothing.WLSM_HOKAN_X == null)
+                { clsSmoothing.WLSM_HOKAN_POINTS = clsDataFile.Get_XFile_Data(clsCommon.LSM_HOKANX_FILE, ref clsSmoothing.WLSM_HOKAN_X); }
 
                 clsGraphLib.gDataCount2 = clsSmoothing.WLSM_HOKAN_POINTS;
 

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SignalSmoothing;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SignalSmoothing.Tests
+{
+    /// <summary>
+    /// Runs the program's forms on one UI thread, with one frm_main for the whole run (its
+    /// settings are static), and answers the modal forms that its handlers open.
+    /// </summary>
+    static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        static readonly List<Tuple<Func<Form, bool>, Action<Form>>> answers = new List<Tuple<Func<Form, bool>, Action<Form>>>();
+        static frm_main main;
+        public static string StartTitle;
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => AnswerOpenForms();
+                timer.Start();
+                foreach (Action a in queue.GetConsumingEnumerable()) { a(); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>Runs a on the UI thread; every answer it registered must have been used.</summary>
+        public static void Run(Action a)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            queue.Add(() =>
+            {
+                try { a(); Application.DoEvents(); }
+                catch (Exception ex) { error = ex is TargetInvocationException ? ex.InnerException : ex; }
+                if (error == null && answers.Count > 0) { error = new Exception(answers.Count + " form(s) expected but not shown"); }
+                answers.Clear();
+                done.Set();
+            });
+            if (!done.Wait(TimeSpan.FromSeconds(60)))
+            {
+                throw new TimeoutException("UI thread is stuck in " + string.Join(", ",
+                    Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
+            }
+            if (error != null) { throw new Exception(error.Message, error); }
+        }
+
+        /// <summary>The program's main window, started once like Program.Main does.</summary>
+        public static frm_main Main
+        {
+            get
+            {
+                if (main == null)
+                {
+                    File.Delete(Path.Combine(clsCommon.Get_AppPath(), "SignalSmoothing.ini"));
+                    main = new frm_main();
+                    main.Show();
+                    Application.DoEvents();
+                    StartTitle = main.Text;
+                }
+                return main;
+            }
+        }
+
+        /// <summary>Calls a menu handler of frm_main by name.</summary>
+        public static void Call(string handler)
+        {
+            typeof(frm_main).GetMethod(handler, Any).Invoke(Main, new object[] { Main, EventArgs.Empty });
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(field, Any) == null) { type = type.BaseType; }
+            return (T)type.GetField(field, Any).GetValue(owner);
+        }
+
+        /// <summary>Answers the next shown form of type T.</summary>
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+        }
+
+        /// <summary>Records the next message box's text in messages and closes it with button.</summary>
+        public static void AnswerMessage(List<string> messages, DialogResult button = DialogResult.OK)
+        {
+            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                messages.Add(Get<string>(f, "msgbox_text"));
+                f.DialogResult = button;
+            }));
+        }
+
+        /// <summary>Chooses path in the next open or save file dialog.</summary>
+        public static void AnswerFile(string path)
+        {
+            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            {
+                FileDialog dialog = Get<FileDialog>(f, "owner");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            }));
+        }
+
+        static void AnswerOpenForms()
+        {
+            if (answers.Count == 0) { return; }
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && answers[0].Item1(f));
+            if (form == null) { return; }
+            Action<Form> act = answers[0].Item2;
+            answers.RemoveAt(0);
+            act(form);
+        }
+
+        /// <summary>Writes "x,y" lines to a new file and opens it through 開く.</summary>
+        public static string Open(Func<double, double> y, int count, double step = 1.0)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            File.WriteAllLines(path, Enumerable.Range(0, count).Select(i =>
+                (i * step).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +
+                y(i * step).ToString("R", System.Globalization.CultureInfo.InvariantCulture)));
+            Run(() => { AnswerFile(path); Call("開くToolStripMenuItem_Click"); });
+            return path;
+        }
+    }
+}
