@@ -22,6 +22,7 @@ namespace SignalSmoothing.Tests
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         static readonly List<Tuple<Func<Form, bool>, Action<Form>>> answers = new List<Tuple<Func<Form, bool>, Action<Form>>>();
         static frm_main main;
+        static Exception answerError;
         public static string StartTitle;
 
         static Ui()
@@ -47,6 +48,8 @@ namespace SignalSmoothing.Tests
             {
                 try { a(); Application.DoEvents(); }
                 catch (Exception ex) { error = ex is TargetInvocationException ? ex.InnerException : ex; }
+                error = error ?? answerError;
+                answerError = null;
                 if (error == null && answers.Count > 0) { error = new Exception(answers.Count + " form(s) expected but not shown"); }
                 answers.Clear();
                 done.Set();
@@ -92,28 +95,39 @@ namespace SignalSmoothing.Tests
         /// <summary>Answers the next shown form of type T.</summary>
         public static void Answer<T>(Action<T> act) where T : Form
         {
-            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+            Answer(f => f is T, f => act((T)f));
+        }
+
+        public static void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            answers.Add(Tuple.Create(match, act));
+        }
+
+        /// <summary>Clicks button1 (OK) or button2 (Cancel) of a dialog.</summary>
+        public static void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
         }
 
         /// <summary>Records the next message box's text in messages and closes it with button.</summary>
         public static void AnswerMessage(List<string> messages, DialogResult button = DialogResult.OK)
         {
-            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+            Answer(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 messages.Add(Get<string>(f, "msgbox_text"));
                 f.DialogResult = button;
-            }));
+            });
         }
 
         /// <summary>Chooses path in the next open or save file dialog.</summary>
         public static void AnswerFile(string path)
         {
-            answers.Add(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            Answer(f => f.GetType().Name == "DialogForm", f =>
             {
                 FileDialog dialog = Get<FileDialog>(f, "owner");
                 Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Get<Button>(dialog, "openSaveButton").PerformClick();
-            }));
+            });
         }
 
         static void AnswerOpenForms()
@@ -123,7 +137,12 @@ namespace SignalSmoothing.Tests
             if (form == null) { return; }
             Action<Form> act = answers[0].Item2;
             answers.RemoveAt(0);
-            act(form);
+            // Run outside the timer's tick, so that a modal form it opens gets answered as well.
+            form.BeginInvoke((Action)(() =>
+            {
+                try { act(form); }
+                catch (Exception ex) { answerError = answerError ?? ex; form.Close(); }
+            }));
         }
 
         /// <summary>Writes "x,y" lines to a new file and opens it through 開く.</summary>
