@@ -23,6 +23,7 @@ namespace SignalSmoothing.Tests
         static readonly List<Tuple<Func<Form, bool>, Action<Form>>> answers = new List<Tuple<Func<Form, bool>, Action<Form>>>();
         static frm_main main;
         static Exception answerError;
+        static Action retry;
         public static string StartTitle;
 
         static Ui()
@@ -50,6 +51,7 @@ namespace SignalSmoothing.Tests
                 catch (Exception ex) { error = ex is TargetInvocationException ? ex.InnerException : ex; }
                 error = error ?? answerError;
                 answerError = null;
+                retry = null;
                 if (error == null && answers.Count > 0) { error = new Exception(answers.Count + " form(s) expected but not shown"); }
                 answers.Clear();
                 done.Set();
@@ -122,16 +124,25 @@ namespace SignalSmoothing.Tests
         /// <summary>Chooses path in the next open or save file dialog.</summary>
         public static void AnswerFile(string path)
         {
-            Answer(f => f.GetType().Name == "DialogForm", f =>
-            {
-                FileDialog dialog = Get<FileDialog>(f, "owner");
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
-            });
+            Answer(f => f.GetType().Name == "DialogForm", f => ChooseFile(f, path));
+        }
+
+        static void ChooseFile(Form form, string path)
+        {
+            FileDialog dialog = Get<FileDialog>(form, "owner");
+            Get<ListView>(dialog, "mwfFileView").SelectedItems.Clear();
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            // Mono's dialog may take the click for its folder list while it is still filling it:
+            // the timer clicks again while the dialog stays open.
+            retry = () => { if (form.Visible) { ChooseFile(form, path); } };
         }
 
         static void AnswerOpenForms()
         {
+            Action again = retry;
+            retry = null;
+            if (again != null) { again(); }
             if (answers.Count == 0) { return; }
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && answers[0].Item1(f));
             if (form == null) { return; }
