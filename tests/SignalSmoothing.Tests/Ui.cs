@@ -24,6 +24,8 @@ namespace SignalSmoothing.Tests
         static frm_main main;
         static Exception answerError;
         static Action retry;
+        static Form shown;
+        static DateTime shownAt;
         public static string StartTitle;
 
         static Ui()
@@ -59,7 +61,8 @@ namespace SignalSmoothing.Tests
             if (!done.Wait(TimeSpan.FromSeconds(60)))
             {
                 throw new TimeoutException("UI thread is stuck in " + string.Join(", ",
-                    Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
+                    Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " " + f.DialogResult +
+                        (f.GetType().Name == "DialogForm" ? " " + Get<ComboBox>(Get<FileDialog>(f, "owner"), "fileNameComboBox").Text : ""))));
             }
             if (error != null) { throw new Exception(error.Message, error); }
         }
@@ -146,6 +149,9 @@ namespace SignalSmoothing.Tests
             if (answers.Count == 0) { return; }
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && answers[0].Item1(f));
             if (form == null) { return; }
+            // A form is answered once it has been shown for a while, as a person would.
+            if (form != shown) { shown = form; shownAt = DateTime.Now; }
+            if (DateTime.Now - shownAt < TimeSpan.FromMilliseconds(300)) { return; }
             Action<Form> act = answers[0].Item2;
             answers.RemoveAt(0);
             // Run outside the timer's tick, so that a modal form it opens gets answered as well.
