@@ -72,6 +72,27 @@ namespace SignalSmoothing
         }
 
         /// <summary>
+        /// Asks for the X-value file of the spline and LSM dialogs, starting at aFileName. Returns
+        /// the choice, or aFileName on cancel.
+        /// </summary>
+        public static string File_Select_XFile(IWin32Window aOwner, string aFileName)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.FileName = clsCommon.Get_File_Name(aFileName);
+                dlg.InitialDirectory = clsCommon.Get_Directory_Name(aFileName);
+                dlg.Filter =
+                "X値ファイル(*.CSV;*.csv)|*.CSV;*.csv|すべてのファイル(*.*)|*.*";
+                dlg.FilterIndex = 1;
+                dlg.Title = "X値ファイルを選択してください";
+                dlg.RestoreDirectory = true;
+                dlg.CheckFileExists = true;
+
+                return (dlg.ShowDialog(aOwner) == DialogResult.OK) ? dlg.FileName : aFileName;
+            }
+        }
+
+        /// <summary>
         /// Reads the X values of the spline and LSM X-file mode, one a line, into aDataX and returns
         /// their count. A file that can't be read, or a line that is not a number, throws.
         /// </summary>

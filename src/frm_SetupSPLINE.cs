@@ -90,23 +90,7 @@ namespace SignalSmoothing
 
         private void btnXFile_Click(object sender, EventArgs e)
         {
-            using (OpenFileDialog dlg = new OpenFileDialog())
-            {
-                string path = this.txtXFile.Text.Trim();
-                dlg.FileName = clsCommon.Get_File_Name(path);
-                dlg.InitialDirectory = clsCommon.Get_Directory_Name(path);
-                dlg.Filter =
-                "X値ファイル(*.CSV;*.csv)|*.CSV;*.csv|すべてのファイル(*.*)|*.*";
-                dlg.FilterIndex = 1;
-                dlg.Title = "X値ファイルを選択してください";
-                dlg.RestoreDirectory = true;
-                dlg.CheckFileExists = true;
-
-                if (dlg.ShowDialog(this) == DialogResult.OK)
-                {
-                    this.txtXFile.Text = dlg.FileName;
-                }
-            }
+            this.txtXFile.Text = clsDataFile.File_Select_XFile(this, this.txtXFile.Text.Trim());
         }
 
         /// <summary>

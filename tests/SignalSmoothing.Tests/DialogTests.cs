@@ -160,7 +160,8 @@ namespace SignalSmoothing.Tests
                 Ui.Answer<frm_SetupSPLINE>(f =>
                 {
                     Set(f, "chkXFile", 1);
-                    Ui.Get<TextBox>(f, "txtXFile").Text = path;
+                    Ui.AnswerFile(path);
+                    Ui.Click(f, "btnXFile");
                     Ui.Click(f, "button1");
                 });
                 Ui.Call("スプライン曲線近似設定ToolStripMenuItem_Click");
