@@ -58,6 +58,17 @@ namespace SignalSmoothing
         public static bool gForm_OkCancelFlag = false;
 
         /// <summary>
+        /// A stored setting brought into a NumericUpDown's range, since setting Value outside it
+        /// throws. NaN becomes the minimum.
+        /// </summary>
+        public static decimal Get_Range_Value(System.Windows.Forms.NumericUpDown aNum, double aValue)
+        {
+            if (double.IsNaN(aValue) || aValue < (double)aNum.Minimum) { return aNum.Minimum; }
+            if (aValue > (double)aNum.Maximum) { return aNum.Maximum; }
+            return (decimal)aValue;
+        }
+
+        /// <summary>
         /// The program's folder, without a trailing separator.
         /// </summary>
         public static string Get_AppPath()

@@ -53,27 +53,9 @@ namespace SignalSmoothing
             this.WindowState = FormWindowState.Normal;
 
             // NumericUpDown throws if Value is out of range, so the stored values are clamped first.
-            int gigen = clsSmoothing.BEZIER_GIGEN;
-            if (gigen < 2)
-            {
-                gigen = 2;
-            }
-            if (gigen > 20)
-            {
-                gigen = 20;
-            }
-            this.numGigen.Value = (decimal)gigen;
+            this.numGigen.Value = clsCommon.Get_Range_Value(this.numGigen, clsSmoothing.BEZIER_GIGEN);
 
-            int points = clsSmoothing.BEZIER_POINTS;
-            if (points < 2)
-            {
-                points = 2;
-            }
-            if (points > 5000)
-            {
-                points = 5000;
-            }
-            this.numPoints.Value = (decimal)points;
+            this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.BEZIER_POINTS);
         }
 
         /// <summary>

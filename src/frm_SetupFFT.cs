@@ -50,16 +50,7 @@ namespace SignalSmoothing
             this.WindowState = FormWindowState.Normal;
 
             // NumericUpDown throws on an out-of-range Value, so the stored count is clamped first.
-            int points = clsSmoothing.FFT_POINTS;
-            if (points < (int)this.numPoints.Minimum)
-            {
-                points = (int)this.numPoints.Minimum;
-            }
-            if (points > (int)this.numPoints.Maximum)
-            {
-                points = (int)this.numPoints.Maximum;
-            }
-            this.numPoints.Value = (decimal)points;
+            this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.FFT_POINTS);
 
             this.chkSavGol.Checked = clsSmoothing.FFT_SAVGOL_ENABLED;
         }

@@ -118,9 +118,9 @@ namespace SignalSmoothing
             this.mMarkColor1 = clsGraphLib.PLOT2D_LinePlotMarkColor1;
             Show_Color(this.btnLineColor1, this.mLineColor1);
             Show_Color(this.btnMarkColor1, this.mMarkColor1);
-            this.numLineSize1.Value = Clamp_Value(this.numLineSize1, clsGraphLib.PLOT2D_LinePlotSize1);
+            this.numLineSize1.Value = clsCommon.Get_Range_Value(this.numLineSize1, clsGraphLib.PLOT2D_LinePlotSize1);
             this.cmbLineStyle1.SelectedIndex = Math.Max(0, Array.IndexOf(LINE_STYLES, clsGraphLib.PLOT2D_LinePlotStyle1));
-            this.numMarkSize1.Value = Clamp_Value(this.numMarkSize1, clsGraphLib.PLOT2D_LinePlotMarkSize1);
+            this.numMarkSize1.Value = clsCommon.Get_Range_Value(this.numMarkSize1, clsGraphLib.PLOT2D_LinePlotMarkSize1);
             this.chkMarkOnOff1.Checked = clsGraphLib.PLOT2D_LinePlotMarkOnOff1;
 
             //Smoothed データ
@@ -128,38 +128,16 @@ namespace SignalSmoothing
             this.mMarkColor2 = clsGraphLib.PLOT2D_LinePlotMarkColor2;
             Show_Color(this.btnLineColor2, this.mLineColor2);
             Show_Color(this.btnMarkColor2, this.mMarkColor2);
-            this.numLineSize2.Value = Clamp_Value(this.numLineSize2, clsGraphLib.PLOT2D_LinePlotSize2);
+            this.numLineSize2.Value = clsCommon.Get_Range_Value(this.numLineSize2, clsGraphLib.PLOT2D_LinePlotSize2);
             this.cmbLineStyle2.SelectedIndex = Math.Max(0, Array.IndexOf(LINE_STYLES, clsGraphLib.PLOT2D_LinePlotStyle2));
-            this.numMarkSize2.Value = Clamp_Value(this.numMarkSize2, clsGraphLib.PLOT2D_LinePlotMarkSize2);
+            this.numMarkSize2.Value = clsCommon.Get_Range_Value(this.numMarkSize2, clsGraphLib.PLOT2D_LinePlotMarkSize2);
 
             //凡例
             this.chkLegendFlag.Checked = clsGraphLib.PLOT2D_LinePlotLegendFlag;
             this.txtLegendLabel1.Text = clsGraphLib.PLOT2D_LinePlotLegendLabel1;
-            this.numLegendXOffset.Value = Clamp_Value(this.numLegendXOffset, clsGraphLib.PLOT2D_LinePlotLegendXOffset);
-            this.numLegendYOffset.Value = Clamp_Value(this.numLegendYOffset, clsGraphLib.PLOT2D_LinePlotLegendYOffset);
+            this.numLegendXOffset.Value = clsCommon.Get_Range_Value(this.numLegendXOffset, clsGraphLib.PLOT2D_LinePlotLegendXOffset);
+            this.numLegendYOffset.Value = clsCommon.Get_Range_Value(this.numLegendYOffset, clsGraphLib.PLOT2D_LinePlotLegendYOffset);
             this.cmbLegendBorderType.SelectedIndex = Math.Max(0, Array.IndexOf(BORDER_TYPES, clsGraphLib.PLOT2D_LinePlotLegendBorderType));
-        }
-
-        /// <summary>
-        /// Limits a stored number to the control's range, since NumericUpDown throws outside it.
-        /// NaN becomes the minimum.
-        /// </summary>
-        private static decimal Clamp_Value(NumericUpDown aNum, float aValue)
-        {
-            if (float.IsNaN(aValue) || aValue < (float)aNum.Minimum)
-            {
-                return aNum.Minimum;
-            }
-            if (aValue > (float)aNum.Maximum)
-            {
-                return aNum.Maximum;
-            }
-            return (decimal)aValue;
-        }
-
-        private static decimal Clamp_Value(NumericUpDown aNum, int aValue)
-        {
-            return Math.Min(aNum.Maximum, Math.Max(aNum.Minimum, (decimal)aValue));
         }
 
         /// <summary>

@@ -64,17 +64,8 @@ namespace SignalSmoothing
             }
 
             // NumericUpDown throws if Value is out of range, so the stored value is clamped first.
-            int points = clsSmoothing.LOESS_POINTS;
-            if (points < 3)
-            {
-                points = 3;
-            }
-            if (points > maxPoints)
-            {
-                points = maxPoints;
-            }
             this.numPoints.Maximum = (decimal)maxPoints;
-            this.numPoints.Value = (decimal)points;
+            this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.LOESS_POINTS);
 
             this.groupBox1.Text = "隣接平均法 Smoothing 設定 ( Input " + clsGraphLib.gDataCount.ToString() + " Points )";
         }

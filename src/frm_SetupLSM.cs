@@ -58,27 +58,9 @@ namespace SignalSmoothing
             this.WindowState = FormWindowState.Normal;
 
             // Clamped into a copy, so that Cancel leaves the stored setting untouched.
-            int points = clsSmoothing.WLSM_HOKAN_POINTS;
-            if (points < (int)this.numPoints.Minimum)
-            {
-                points = (int)this.numPoints.Minimum;
-            }
-            if (points > (int)this.numPoints.Maximum)
-            {
-                points = (int)this.numPoints.Maximum;
-            }
-            this.numPoints.Value = (decimal)points;
+            this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.WLSM_HOKAN_POINTS);
 
-            int gigen = clsSmoothing.WLSM_GIGEN;
-            if (gigen < (int)this.numGigen.Minimum)
-            {
-                gigen = (int)this.numGigen.Minimum;
-            }
-            if (gigen > (int)this.numGigen.Maximum)
-            {
-                gigen = (int)this.numGigen.Maximum;
-            }
-            this.numGigen.Value = (decimal)gigen;
+            this.numGigen.Value = clsCommon.Get_Range_Value(this.numGigen, clsSmoothing.WLSM_GIGEN);
 
             this.chkXFile.Checked = (clsCommon.LSM_HOKANX_FLAG == 1);
             this.txtXFile.Text = (clsCommon.LSM_HOKANX_FILE == null) ? "" : clsCommon.LSM_HOKANX_FILE;

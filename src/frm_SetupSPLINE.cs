@@ -55,16 +55,7 @@ namespace SignalSmoothing
             this.WindowState = FormWindowState.Normal;
 
             // Clamped into a copy, so that Cancel leaves the stored setting untouched.
-            int points = clsSmoothing.SPLINE_HOKAN_POINTS;
-            if (points < (int)this.numPoints.Minimum)
-            {
-                points = (int)this.numPoints.Minimum;
-            }
-            if (points > (int)this.numPoints.Maximum)
-            {
-                points = (int)this.numPoints.Maximum;
-            }
-            this.numPoints.Value = (decimal)points;
+            this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.SPLINE_HOKAN_POINTS);
 
             this.chkXFile.Checked = (clsCommon.SPLINE_HOKANX_FLAG == 1);
             this.txtXFile.Text = (clsCommon.SPLINE_HOKANX_FILE == null) ? "" : clsCommon.SPLINE_HOKANX_FILE;

@@ -49,29 +49,14 @@ namespace SignalSmoothing
             InitializeComponent();
         }
 
-        // NumericUpDown throws on an out-of-range Value, so stored values are clamped first.
-        private static decimal ClampToRange(int aValue, NumericUpDown aNum)
-        {
-            decimal value = (decimal)aValue;
-            if (value < aNum.Minimum)
-            {
-                value = aNum.Minimum;
-            }
-            if (value > aNum.Maximum)
-            {
-                value = aNum.Maximum;
-            }
-            return value;
-        }
-
         private void frm_SetupSavitzkyGolay_Load(object sender, EventArgs e)
         {
             this.Text = "  [Savitzky-Golay Smoothing 設定]";
             this.WindowState = FormWindowState.Normal;
 
-            this.numLeftPoints.Value = ClampToRange(clsSmoothing.SAVGOL2_DEFAULT_NL, this.numLeftPoints);
-            this.numRightPoints.Value = ClampToRange(clsSmoothing.SAVGOL2_DEFAULT_NR, this.numRightPoints);
-            this.numOrder.Value = ClampToRange(clsSmoothing.SAVGOL2_DEFAULT_M, this.numOrder);
+            this.numLeftPoints.Value = clsCommon.Get_Range_Value(this.numLeftPoints, clsSmoothing.SAVGOL2_DEFAULT_NL);
+            this.numRightPoints.Value = clsCommon.Get_Range_Value(this.numRightPoints, clsSmoothing.SAVGOL2_DEFAULT_NR);
+            this.numOrder.Value = clsCommon.Get_Range_Value(this.numOrder, clsSmoothing.SAVGOL2_DEFAULT_M);
         }
 
         /// <summary>

@@ -70,16 +70,7 @@ namespace SignalSmoothing
             this.cmbPoints.SelectedIndex = (points - 5) / 2;
 
             // NumericUpDown throws if Value is out of range, so the count is clamped to 1..1000.
-            int maxCnt = clsSmoothing.SAVGOL_SMOOTHMAXCNT;
-            if (maxCnt < 1)
-            {
-                maxCnt = 1;
-            }
-            if (maxCnt > 1000)
-            {
-                maxCnt = 1000;
-            }
-            this.numSmoothMaxCnt.Value = (decimal)maxCnt;
+            this.numSmoothMaxCnt.Value = clsCommon.Get_Range_Value(this.numSmoothMaxCnt, clsSmoothing.SAVGOL_SMOOTHMAXCNT);
 
             this.chkCumulative.Checked = clsSmoothing.SAVGOL_CUMULATIVE;
             this.chkLogData.Checked = clsSmoothing.SAVGOL_LOGDATA;
