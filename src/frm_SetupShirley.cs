@@ -80,7 +80,7 @@ namespace SignalSmoothing
                 // reads "( 1 ～ 500 )".
                 this.numPoints.Maximum = (decimal)clsGraphLib.gDataCount;
                 this.lblMaxPoints.Text = "( 1 ～ " + clsGraphLib.gDataCount.ToString() + " )";
-                this.numPoints.Value = (decimal)clsSmoothing.SHIRLEY_POINTS;
+                this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.SHIRLEY_POINTS);
             }
             // The group title shows gDataCount, the first data set's count, which is also the
             // limit above.

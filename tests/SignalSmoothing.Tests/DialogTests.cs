@@ -142,6 +142,28 @@ namespace SignalSmoothing.Tests
             Assert.Equal(7, clsCommon.SMOOTHING_TYPE);
         }
 
+        [Fact]
+        public void Shirley_StoredCountAboveTheNewFilesCountOpensAtThatCount()
+        {
+            Ui.Open(x => x, 50);
+            clsSmoothing.SHIRLEY_POINTS = 150;
+            decimal shown = 0;
+
+            Ui.Run(() =>
+            {
+                Ui.Answer<frm_SetupShirley>(f =>
+                {
+                    shown = Ui.Get<NumericUpDown>(f, "numPoints").Value;
+                    Ui.Click(f, "button1");
+                });
+                Ui.Call("MenuSetup07_Click");
+            });
+
+            Assert.Equal(50, shown);
+            Assert.Equal(50, clsSmoothing.SHIRLEY_POINTS);
+            Assert.Equal(new[] { 7, 50 }, new[] { clsCommon.SMOOTHING_TYPE, clsGraphLib.gDataCount2 });
+        }
+
         static string XFile(params string[] lines)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
