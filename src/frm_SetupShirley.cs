@@ -72,7 +72,7 @@ namespace SignalSmoothing
                 // against the new limit rather than the designer default of 200.
                 this.numPoints.Maximum = 2048;
                 this.lblMaxPoints.Text = "";
-                this.numPoints.Value = (decimal)clsSmoothing.SHIRLEY_POINTS;
+                this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.SHIRLEY_POINTS);
             }
             else
             {

@@ -164,6 +164,29 @@ namespace SignalSmoothing.Tests
             Assert.Equal(new[] { 7, 50 }, new[] { clsCommon.SMOOTHING_TYPE, clsGraphLib.gDataCount2 });
         }
 
+        [Fact]
+        public void Shirley_StoredCountAboveTheNoDataLimitOpensAt2048()
+        {
+            clsSmoothing.SHIRLEY_POINTS = 2500;
+            decimal shown = 0;
+
+            Ui.Run(() =>
+            {
+                frm_main main = Ui.Main;
+                int loaded = clsCommon.LOAD_DATA_FLAG;
+                clsCommon.LOAD_DATA_FLAG = 0;
+                Ui.Answer<frm_SetupShirley>(f =>
+                {
+                    shown = Ui.Get<NumericUpDown>(f, "numPoints").Value;
+                    Ui.Click(f, "button2");
+                });
+                Ui.Call("MenuSetup07_Click");
+                clsCommon.LOAD_DATA_FLAG = loaded;
+            });
+
+            Assert.Equal(2048, shown);
+        }
+
         static string XFile(params string[] lines)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
