@@ -760,9 +760,9 @@ namespace SignalSmoothing
             //
             if (mutex.WaitOne(0, false) == false)
             {
-                // A second instance fails to take the named mutex and requests an exit.
-                // Application.Exit returns, so the rest of this Load still runs.
+                // A second instance fails to take the named mutex and exits.
                 System.Windows.Forms.Application.Exit();
+                return;
             }
 
             //
@@ -978,6 +978,12 @@ namespace SignalSmoothing
             {
                 clsCommon.LSM_HOKANX_FILE = a9.Trim();
             }
+
+            //----------------
+            //画面初期化
+            //----------------
+            // Init_Screen sets the plot defaults, so it runs before the plot section is read.
+            Init_Screen(sender, e);
 
             // The plot section has no a1 slot. a1 is skipped both here and in WriteIniPlot_Key, so
             // the two argument lists must stay aligned.
@@ -1334,10 +1340,8 @@ namespace SignalSmoothing
                     break;
             }
 
-            //----------------
-            //画面初期化
-            //----------------
-            Init_Screen(sender, e);
+            // The placeholder chart is drawn again with the plot settings read above.
+            PUT_GRAPH_DATA1();
 
         }
 
@@ -3067,9 +3071,15 @@ namespace SignalSmoothing
             }
 
             // A chart mode of 1 (input only) is switched back to 0 here, so a fresh result is
-            // always drawn together with the input instead of staying hidden.
+            // always drawn together with the input instead of staying hidden; the menu checks and
+            // status text follow.
             if (clsCommon.CHART_TYPE == 1)
-            { clsCommon.CHART_TYPE = 0; }
+            {
+                clsCommon.CHART_TYPE = 0;
+                MenuGraph01.Checked = true;
+                MenuGraph02.Checked = false;
+                toolMsg2.Text = "グラフ表示:すべて";
+            }
 
             switch (clsCommon.CHART_TYPE)
             {

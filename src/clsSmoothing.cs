@@ -402,8 +402,8 @@ namespace SignalSmoothing
             aFactor[6, 0] = 323.0f ;     aFactor[6, 1] = 43.0f ;     aFactor[6, 2] = 42.0f ;     aFactor[6, 3] = 39.0f ;     aFactor[6, 4] = 34.0f ;     aFactor[6, 5] = 27.0f ;     aFactor[6, 6] = 18.0f ;     aFactor[6, 7] = 7.0f ;     aFactor[6, 8] = ( - 6.0f );     aFactor[6, 9] = ( - 21.0f );
             aFactor[7, 0] = 2261.0f ;     aFactor[7, 1] = 269.0f ;     aFactor[7, 2] = 264.0f ;     aFactor[7, 3] = 249.0f ;     aFactor[7, 4] = 224.0f ;     aFactor[7, 5] = 189.0f ;     aFactor[7, 6] = 144.0f ;     aFactor[7, 7] = 89.0f ;     aFactor[7, 8] = 24.0f ;     aFactor[7, 9] = ( - 51.0f );     aFactor[7, 10] = ( - 136.0f );
             aFactor[8, 0] = 3059.0f ;     aFactor[8, 1] = 329.0f ;     aFactor[8, 2] = 324.0f ;     aFactor[8, 3] = 309.0f ;     aFactor[8, 4] = 284.0f ;     aFactor[8, 5] = 249.0f ;     aFactor[8, 6] = 204.0f ;     aFactor[8, 7] = 149.0f ;     aFactor[8, 8] = 84.0f ;     aFactor[8, 9] = 9.0f ;     aFactor[8, 10] = ( - 76.0f );     aFactor[8, 11] = ( - 171.0f );
-            aFactor[9, 0] = 806.0f ;     aFactor[9, 1] = 79.0f ;     aFactor[9, 2] = 78.0f ;     aFactor[9, 3] = 75.0f ;     aFactor[9, 4] = 70.0f ;     aFactor[9, 5] = 63.0f ;     aFactor[9, 6] = 54.0f ;     aFactor[9, 7] = 43.0f ;     aFactor[9, 8] = 30.0f ;     aFactor[9, 9] = 15.0f ;     aFactor[9, 10] = ( - 2.0f );     aFactor[9, 11] = ( - 21.0f );     aFactor[9, 12] = ( - 42.0f );
-            aFactor[10, 0] = 5135.0f ;     aFactor[10, 1] = 467.0f ;     aFactor[10, 2] = 462.0f ;     aFactor[10, 3] = 447.0f ;     aFactor[10, 4] = 422.0f ;     aFactor[10, 5] = 387.0f ;     aFactor[10, 6] = 322.0f ;     aFactor[10, 7] = 287.0f ;     aFactor[10, 8] = 222.0f ;     aFactor[10, 9] = 147.0f ;     aFactor[10, 10] = 62.0f ;     aFactor[10, 11] = ( - 33.0f );     aFactor[10, 12] = ( - 138.0f );     aFactor[10, 13] = ( - 253.0f );
+            aFactor[9, 0] = 805.0f ;     aFactor[9, 1] = 79.0f ;     aFactor[9, 2] = 78.0f ;     aFactor[9, 3] = 75.0f ;     aFactor[9, 4] = 70.0f ;     aFactor[9, 5] = 63.0f ;     aFactor[9, 6] = 54.0f ;     aFactor[9, 7] = 43.0f ;     aFactor[9, 8] = 30.0f ;     aFactor[9, 9] = 15.0f ;     aFactor[9, 10] = ( - 2.0f );     aFactor[9, 11] = ( - 21.0f );     aFactor[9, 12] = ( - 42.0f );
+            aFactor[10, 0] = 5175.0f ;     aFactor[10, 1] = 467.0f ;     aFactor[10, 2] = 462.0f ;     aFactor[10, 3] = 447.0f ;     aFactor[10, 4] = 422.0f ;     aFactor[10, 5] = 387.0f ;     aFactor[10, 6] = 342.0f ;     aFactor[10, 7] = 287.0f ;     aFactor[10, 8] = 222.0f ;     aFactor[10, 9] = 147.0f ;     aFactor[10, 10] = 62.0f ;     aFactor[10, 11] = ( - 33.0f );     aFactor[10, 12] = ( - 138.0f );     aFactor[10, 13] = ( - 253.0f );
           
             double Yi = 0;
             
@@ -416,18 +416,19 @@ namespace SignalSmoothing
                         if (aSmoothedY[i] != 0.0)
                             aSmoothedY[i] = Math.Log(aSmoothedY[i]);
                         else
-                            aSmoothedY[i] = 0.000001f;
+                            aSmoothedY[i] = Math.Log(0.000001f);
                     }
 
                 }
                 else
                 {
+                    aDataY = (double[])aDataY.Clone();
                     for (i = 0; i < aDataCnt; i++)
                     {
                         if (aDataY[i] != 0.0)
                             aDataY[i] = Math.Log(aDataY[i]);
                         else
-                            aDataY[i] = 0.000001f;
+                            aDataY[i] = Math.Log(0.000001f);
                     }
                 }
             }
@@ -460,13 +461,14 @@ namespace SignalSmoothing
             }
             else
             {
+                double[] aPassY = (double[])aSmoothedY.Clone();
                 for (i = 1 + aPointValueSt; i <= aDataCnt - aPointValueEd; i++)
                 {
-                    Yi = aSmoothedY[i - 1] * aFactor[aIndex - 2, 1];
+                    Yi = aPassY[i - 1] * aFactor[aIndex - 2, 1];
                     for (j = 1; j <= aPointValueSt; j++)
                     {
-                        Yi = Yi + aSmoothedY[i - j - 1] * aFactor[aIndex - 2, j + 1];
-                        Yi = Yi + aSmoothedY[i + j - 1] * aFactor[aIndex - 2, j + 1];
+                        Yi = Yi + aPassY[i - j - 1] * aFactor[aIndex - 2, j + 1];
+                        Yi = Yi + aPassY[i + j - 1] * aFactor[aIndex - 2, j + 1];
                     }
                     aSmoothedY[i - 1] = Yi / aFactor[aIndex - 2, 0];
                 }
@@ -905,7 +907,7 @@ namespace SignalSmoothing
                             sumc = WLSM_ALPHA[m];      
                         else
                             sumc = sumc + WLSM_ALPHA[m] * (double)Math.Pow(aSmoothedX[gg],m);     
-                        aSmoothedY[gg] = sumc;
+                        aSmoothedY[gg] = (WLSM_LOG_Y == 1) ? Math.Exp(sumc) : sumc;
                     }
                 }
             }
@@ -1369,13 +1371,13 @@ namespace SignalSmoothing
                             {
                                 if ((i + n) >= 1)
                                 {
-                                    if (n >= 0)
+                                    if (n <= 0)
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[n + 1] * aDataY[i + n];
+                                        aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
                                     }
                                     else
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 + n] * aDataY[i + n];
+                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                     }
                                 }
                             }
@@ -1385,13 +1387,13 @@ namespace SignalSmoothing
                             aSmoothedY[i] = 0.0f;
                             for (n = -aPointValueNL; n <= aPointValueNR; n++)
                             {
-                                if (n >= 0)
+                                if (n <= 0)
                                 {
-                                    aSmoothedY[i] += SHIRLEY2_C[n + 1] * aDataY[i + n];
+                                    aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
                                 }
                                 else
                                 {
-                                    aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 + n] * aDataY[i + n];
+                                    aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                 }
                             }
                         }
@@ -1402,13 +1404,13 @@ namespace SignalSmoothing
                             {
                                 if ((i + n) <= aDataCnt)
                                 {
-                                    if (n >= 0)
+                                    if (n <= 0)
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[n + 1] * aDataY[i + n];
+                                        aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
                                     }
                                     else
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 + n] * aDataY[i + n];
+                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                     }
                                 }
                             }

@@ -60,29 +60,32 @@ namespace SignalSmoothing.Tests
             AssertResult(x => 5.0, 0, 64);
         }
 
-        [Fact]
-        public void SavitzkyGolay_KeepsAQuadraticInsideTheWindowEdges()
+        [Theory]
+        [InlineData(3, 3)]
+        [InlineData(4, 1)]
+        public void SavitzkyGolay_KeepsAQuadraticInsideTheWindowEdges(int left, int right)
         {
             Ui.Open(x => x * x - 4 * x, 30);
             clsCommon.SAVITZKY_GOLAY_SMOOTHING_NUMBER = 0;
-            clsSmoothing.SAVGOL2_DEFAULT_NL = 3;
-            clsSmoothing.SAVGOL2_DEFAULT_NR = 3;
+            clsSmoothing.SAVGOL2_DEFAULT_NL = left;
+            clsSmoothing.SAVGOL2_DEFAULT_NR = right;
             clsSmoothing.SAVGOL2_DEFAULT_M = 2;
 
             Smooth("フィルタ02ToolStripMenuItem_Click");
 
             Assert.Equal(30, clsGraphLib.gDataCount2);
-            AssertResult(x => x * x - 4 * x, 3, 27);
+            AssertResult(x => x * x - 4 * x, left, 30 - right);
         }
 
         [Theory]
-        [InlineData(false, 1, "Smoothed 7 points Savitzky-Golay Smoothing")]
-        [InlineData(true, 4, "Smoothed 4 times Savitzky-Golay Smoothing")]
-        public void SavitzkyGolaySimple_KeepsAQuadratic(bool cumulative, int passes, string status)
+        [InlineData(false, 1, 7, "Smoothed 7 points Savitzky-Golay Smoothing")]
+        [InlineData(false, 1, 25, "Smoothed 25 points Savitzky-Golay Smoothing")]
+        [InlineData(true, 4, 7, "Smoothed 4 times Savitzky-Golay Smoothing")]
+        public void SavitzkyGolaySimple_KeepsAQuadratic(bool cumulative, int passes, int points, string status)
         {
             Ui.Open(x => x * x - 4 * x, 40);
             clsCommon.SAVITZKY_GOLAY_SMOOTHING_NUMBER = 1;
-            clsSmoothing.SAVGOL_POINTST = clsSmoothing.SAVGOL_POINTED = 7;
+            clsSmoothing.SAVGOL_POINTST = clsSmoothing.SAVGOL_POINTED = points;
             clsSmoothing.SAVGOL_CUMULATIVE = cumulative;
             clsSmoothing.SAVGOL_SMOOTHMAXCNT = passes;
             clsSmoothing.SAVGOL_LOGDATA = false;
@@ -92,6 +95,40 @@ namespace SignalSmoothing.Tests
             AssertResult(x => x * x - 4 * x, 0, 40);
             Assert.Equal(passes, clsSmoothing.SAVGOL_SMOOTHCNT);
             Assert.Equal(status, Status());
+        }
+
+        [Fact]
+        public void SavitzkyGolaySimple_EachCumulativePassSmoothsThePreviousPass()
+        {
+            Ui.Open(x => x == 20 ? 1.0 : 0.0, 41);
+            clsCommon.SAVITZKY_GOLAY_SMOOTHING_NUMBER = 1;
+            clsSmoothing.SAVGOL_POINTST = clsSmoothing.SAVGOL_POINTED = 5;
+            clsSmoothing.SAVGOL_CUMULATIVE = true;
+            clsSmoothing.SAVGOL_SMOOTHMAXCNT = 2;
+            clsSmoothing.SAVGOL_LOGDATA = false;
+
+            Smooth("フィルタ02ToolStripMenuItem_Click");
+
+            // The spike through (-3, 12, 17, 12, -3) / 35 twice.
+            Assert.Equal((17.0 * 17 + 2 * 12 * 12 + 2 * 3 * 3) / (35 * 35), clsGraphLib.gDataY2[20], 9);
+            Assert.Equal(clsGraphLib.gDataY2[18], clsGraphLib.gDataY2[22], 9);
+        }
+
+        [Fact]
+        public void SavitzkyGolaySimple_OnLogDataKeepsAZeroAndTheInput()
+        {
+            Ui.Open(x => x, 20);
+            clsCommon.SAVITZKY_GOLAY_SMOOTHING_NUMBER = 1;
+            clsSmoothing.SAVGOL_POINTST = clsSmoothing.SAVGOL_POINTED = 5;
+            clsSmoothing.SAVGOL_CUMULATIVE = false;
+            clsSmoothing.SAVGOL_LOGDATA = true;
+
+            Smooth("フィルタ02ToolStripMenuItem_Click");
+            clsSmoothing.SAVGOL_LOGDATA = false;
+
+            Assert.Equal(0.0, clsGraphLib.gDataY[0]);
+            Assert.Equal(0.0, clsGraphLib.gDataY2[0], 4);
+            Assert.Equal(19.0, clsGraphLib.gDataY2[19], 9);
         }
 
         [Fact]
@@ -160,6 +197,21 @@ namespace SignalSmoothing.Tests
 
             Assert.Equal(2.0, clsGraphLib.gDataX2[1], 9);
             AssertResult(x => x * x - 3 * x + 2, 0, 8);
+        }
+
+        [Fact]
+        public void LeastSquares_OnLogYGivesAnExponentialBack()
+        {
+            Ui.Open(x => Math.Exp(0.5 * x + 1), 15);
+            clsCommon.LSM_HOKANX_FLAG = 0;
+            clsSmoothing.WLSM_GIGEN = 1;
+            clsSmoothing.WLSM_HOKAN_POINTS = 8;
+            clsSmoothing.WLSM_LOG_Y = 1;
+
+            try { Smooth("フィルタ06ToolStripMenuItem_Click"); }
+            finally { clsSmoothing.WLSM_LOG_Y = 0; }
+
+            AssertResult(x => Math.Exp(0.5 * x + 1), 0, 8, 4);
         }
     }
 }

@@ -93,6 +93,39 @@ namespace SignalSmoothing.Tests
         }
 
         [Fact]
+        public void Start_DrawsWithTheGraphSettingsSavedOnClosing()
+        {
+            var messages = new List<string>();
+            Ui.Run(() =>
+            {
+                clsGraphLib.PLOT2D_LinePlotColor1 = System.Drawing.Color.FromArgb(0, 160, 0);
+                clsGraphLib.PLOT2D_LinePlotYAxisTitle = "Counts";
+                Ui.AnswerMessage(messages);
+                typeof(frm_main).GetMethod("Form_FormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(Ui.Main, new object[] { Ui.Main, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+
+                // The second start takes the paths as the program holds them before its first.
+                string[] paths = { clsIniFile.INIFILE_NAME, clsCommon.DEF_DATA_FILE, clsCommon.DEF_WAVEGRAPH_IMAGEFILE,
+                    clsCommon.DEF_OUTPUTFILE, clsCommon.SPLINE_HOKANX_FILE, clsCommon.LSM_HOKANX_FILE };
+                clsIniFile.INIFILE_NAME = @"\SignalSmoothing.ini";
+                using (var again = new frm_main())
+                {
+                    again.Show();
+                    Application.DoEvents();
+                    Assert.Equal(System.Drawing.Color.FromArgb(0, 160, 0).ToArgb(), clsGraphLib.PLOT2D_LinePlotColor1.ToArgb());
+                    Assert.Equal("Counts", clsGraphLib.PLOT2D_LinePlotYAxisTitle);
+                    again.Hide();
+                }
+                clsIniFile.INIFILE_NAME = paths[0];
+                clsCommon.DEF_DATA_FILE = paths[1];
+                clsCommon.DEF_WAVEGRAPH_IMAGEFILE = paths[2];
+                clsCommon.DEF_OUTPUTFILE = paths[3];
+                clsCommon.SPLINE_HOKANX_FILE = paths[4];
+                clsCommon.LSM_HOKANX_FILE = paths[5];
+            });
+        }
+
+        [Fact]
         public void VersionInformation_Opens()
         {
             string shown = null;
