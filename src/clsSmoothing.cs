@@ -487,7 +487,6 @@ namespace SignalSmoothing
                 {
                     for (i = 0; i < aDataCnt; i++)
                     {
-                        aDataY[i] = Math.Exp(aDataY[i]);
                         aSmoothedY[i] = Math.Exp(aSmoothedY[i]);
                     }
                 }
