@@ -81,8 +81,7 @@ namespace SignalSmoothing.Tests
                 clsSmoothing.FFT_POINTS = 17;
                 Ui.AnswerMessage(messages);
                 var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
-                typeof(frm_main).GetMethod("Form_FormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Ui.Main, new object[] { Ui.Main, closing });
+                Ui.Call("Form_FormClosing", closing);
                 Assert.False(closing.Cancel);
             });
 
@@ -101,8 +100,7 @@ namespace SignalSmoothing.Tests
                 clsGraphLib.PLOT2D_LinePlotColor1 = System.Drawing.Color.FromArgb(0, 160, 0);
                 clsGraphLib.PLOT2D_LinePlotYAxisTitle = "Counts";
                 Ui.AnswerMessage(messages);
-                typeof(frm_main).GetMethod("Form_FormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Ui.Main, new object[] { Ui.Main, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                Ui.Call("Form_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
 
                 // The second start takes the paths as the program holds them before its first.
                 string[] paths = { clsIniFile.INIFILE_NAME, clsCommon.DEF_DATA_FILE, clsCommon.DEF_WAVEGRAPH_IMAGEFILE,

@@ -84,10 +84,10 @@ namespace SignalSmoothing.Tests
             }
         }
 
-        /// <summary>Calls a menu handler of frm_main by name.</summary>
-        public static void Call(string handler)
+        /// <summary>Calls a menu (or other event) handler of frm_main by name.</summary>
+        public static void Call(string handler, EventArgs e = null)
         {
-            typeof(frm_main).GetMethod(handler, Any).Invoke(Main, new object[] { Main, EventArgs.Empty });
+            typeof(frm_main).GetMethod(handler, Any).Invoke(Main, new object[] { Main, e ?? EventArgs.Empty });
         }
 
         public static T Get<T>(object owner, string field)
