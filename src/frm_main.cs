@@ -636,9 +636,9 @@ namespace SignalSmoothing
 
                     clsIniFile.WriteIniData2_Key(clsIniFile.INIFILE_NAME, a0, a1, a2, a3, a4, a5, a6, a7, a8, a9);
 
-                    a0 = clsGraphLib.PLOT2D_LinePlotTitle1.ToString().Trim();
-                    a2 = clsGraphLib.PLOT2D_LinePlotXAxisTitle.ToString().Trim();
-                    a3 = clsGraphLib.PLOT2D_LinePlotYAxisTitle.ToString().Trim();
+                    a0 = clsGraphLib.PLOT2D_LinePlotTitle1.Trim();
+                    a2 = clsGraphLib.PLOT2D_LinePlotXAxisTitle.Trim();
+                    a3 = clsGraphLib.PLOT2D_LinePlotYAxisTitle.Trim();
 
                     a4 = clsGraphLib.PLOT2D_LinePlotSize1.ToString().Trim();
                     a5 = clsGraphLib.PLOT2D_LinePlotSize2.ToString().Trim();
@@ -648,8 +648,8 @@ namespace SignalSmoothing
                     a8 = clsGraphLib.PLOT2D_LinePlotMarkSize2.ToString().Trim();
 
                     a9 = clsGraphLib.PLOT2D_LinePlotLegendFlag.ToString().Trim();
-                    a10 = clsGraphLib.PLOT2D_LinePlotLegendLabel1.ToString().Trim();
-                    a11 = clsGraphLib.PLOT2D_LinePlotLegendLabel2.ToString().Trim();
+                    a10 = clsGraphLib.PLOT2D_LinePlotLegendLabel1.Trim();
+                    a11 = clsGraphLib.PLOT2D_LinePlotLegendLabel2.Trim();
 
                     a12 = clsGraphLib.PLOT2D_LinePlotLegendXOffset.ToString().Trim();
                     a13 = clsGraphLib.PLOT2D_LinePlotLegendYOffset.ToString().Trim();
@@ -1775,9 +1775,9 @@ namespace SignalSmoothing
             clsIniFile.WriteIniData2_Key(clsIniFile.INIFILE_NAME, a0, a1, a2, a3, a4, a5, a6, a7, a8, a9);
 
 
-            a0 = clsGraphLib.PLOT2D_LinePlotTitle1.ToString().Trim();
-            a2 = clsGraphLib.PLOT2D_LinePlotXAxisTitle.ToString().Trim();
-            a3 = clsGraphLib.PLOT2D_LinePlotYAxisTitle.ToString().Trim();
+            a0 = clsGraphLib.PLOT2D_LinePlotTitle1.Trim();
+            a2 = clsGraphLib.PLOT2D_LinePlotXAxisTitle.Trim();
+            a3 = clsGraphLib.PLOT2D_LinePlotYAxisTitle.Trim();
 
             a4 = clsGraphLib.PLOT2D_LinePlotSize1.ToString().Trim();
             a5 = clsGraphLib.PLOT2D_LinePlotSize2.ToString().Trim();
@@ -1787,8 +1787,8 @@ namespace SignalSmoothing
             a8 = clsGraphLib.PLOT2D_LinePlotMarkSize2.ToString().Trim();
 
             a9 = clsGraphLib.PLOT2D_LinePlotLegendFlag.ToString().Trim();
-            a10 = clsGraphLib.PLOT2D_LinePlotLegendLabel1.ToString().Trim();
-            a11 = clsGraphLib.PLOT2D_LinePlotLegendLabel2.ToString().Trim();
+            a10 = clsGraphLib.PLOT2D_LinePlotLegendLabel1.Trim();
+            a11 = clsGraphLib.PLOT2D_LinePlotLegendLabel2.Trim();
 
             a12 = clsGraphLib.PLOT2D_LinePlotLegendXOffset.ToString().Trim();
             a13 = clsGraphLib.PLOT2D_LinePlotLegendYOffset.ToString().Trim();
@@ -1899,35 +1899,33 @@ namespace SignalSmoothing
                     Array.Resize(ref b0, clsGraphLib.gDataCount);
                     Array.Clear(b0, 0, b0.Length);
 
-                    bool FLAG1 = false;
+                    bool cumulativePass = false;
 
                     if (clsSmoothing.SAVGOL_CUMULATIVE == false)
                     {
 
-                        FLAG1 = false;
                         clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                            clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                            clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
                         toolMsg1.Text = "Smoothed " + clsSmoothing.SAVGOL_POINTST.ToString().Trim() + " points Savitzky-Golay Smoothing" + " + " + clsSmoothing.FFT_POINTS.ToString().Trim() + " points FFT Smoothing";
 
                     }
                     else
                     {
 
-                        FLAG1 = false;
                         clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                                  clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                                  clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
                         toolMsg1.Text = "Smoothed " + clsSmoothing.SAVGOL_SMOOTHCNT.ToString("####").Trim() + " times Savitzky-Golay Smoothing" + " + " + clsSmoothing.FFT_POINTS.ToString().Trim() + " points FFT Smoothing";
                         Application.DoEvents();
 
-                        FLAG1 = true;
+                        cumulativePass = true;
                         // The loop starts at 1 because the first pass ran just above, giving
-                        // SAVGOL_SMOOTHMAXCNT passes in total. From here on FLAG1 is true, while
+                        // SAVGOL_SMOOTHMAXCNT passes in total. From here on cumulativePass is true, while
                         // the first pass runs with it false. With a maximum count of 0 or 1, only
                         // the single pass runs.
                         for (int i = 1; i < clsSmoothing.SAVGOL_SMOOTHMAXCNT; i++)
                         {
                             clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                                    clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                                    clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
                             toolMsg1.Text = "Smoothed " + clsSmoothing.SAVGOL_SMOOTHCNT.ToString("####").Trim() + " times Savitzky-Golay Smoothing" + " + " + clsSmoothing.FFT_POINTS.ToString().Trim() + " points FFT Smoothing";
                             Application.DoEvents();
                         }
@@ -2100,30 +2098,28 @@ namespace SignalSmoothing
                     Array.Resize(ref b0, clsGraphLib.gDataCount);
                     Array.Clear(b0, 0, b0.Length);
 
-                    bool FLAG1 = false;
+                    bool cumulativePass = false;
 
                     if (clsSmoothing.SAVGOL_CUMULATIVE == false)
                     {
 
-                        FLAG1 = false;
                         clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                            clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                            clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
 
                     }
                     else
                     {
 
-                        FLAG1 = false;
                         clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                                  clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                                  clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
                         toolMsg1.Text = "Smoothed " + clsSmoothing.SAVGOL_SMOOTHCNT.ToString("####").Trim() + " times Savitzky-Golay Smoothing";
                         Application.DoEvents();
 
-                        FLAG1 = true;
+                        cumulativePass = true;
                         for (int i = 1; i < clsSmoothing.SAVGOL_SMOOTHMAXCNT; i++)
                         {
                             clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
-                                    clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, FLAG1);
+                                    clsSmoothing.SAVGOL_POINTST, clsSmoothing.SAVGOL_POINTED, ref b0, clsGraphLib.gDataCount, cumulativePass);
                             toolMsg1.Text = "Smoothed " + clsSmoothing.SAVGOL_SMOOTHCNT.ToString("####").Trim() + " times Savitzky-Golay Smoothing";
                             Application.DoEvents();
                         }
@@ -2211,12 +2207,9 @@ namespace SignalSmoothing
             try
             {
                 double[] b = null;
-                double[] b2 = null;
 
                 Array.Resize(ref b, clsGraphLib.gDataCount);
-                Array.Resize(ref b2, clsGraphLib.gDataCount);
 
-                Array.Clear(b2, 0, b2.Length);
                 Array.Clear(b, 0, b.Length);
 
                 // Moving average and Shirley keep the input length and X values, so the result
@@ -2291,12 +2284,9 @@ namespace SignalSmoothing
             try
             {
                 double[] b = null;
-                double[] b2 = null;
 
                 Array.Resize(ref b, clsGraphLib.gDataCount);
-                Array.Resize(ref b2, clsGraphLib.gDataCount);
 
-                Array.Clear(b2, 0, b2.Length);
                 Array.Clear(b, 0, b.Length);
 
                 clsGraphLib.gDataCount2 = clsGraphLib.gDataCount;
@@ -2401,21 +2391,19 @@ namespace SignalSmoothing
 
                 Application.DoEvents();
 
-                double awkWork = 0f;
-                double awkWork2 = 0f;
-                awkWork = clsGraphLib.gDataX[0];
+                double firstX = clsGraphLib.gDataX[0];
 
                 // This is the spacing of an evenly spaced X grid from the first to the last input
                 // X. For example, X from 0 to 10 with 101 points gives a step of 0.1. A point
                 // count of 1 makes the divisor zero, which is why counts below 2 are raised to 100
                 // above.
-                awkWork2 = (clsGraphLib.gDataX[clsGraphLib.gDataCount - 1] - awkWork) / (clsGraphLib.gDataCount2 - 1);
+                double xStep = (clsGraphLib.gDataX[clsGraphLib.gDataCount - 1] - firstX) / (clsGraphLib.gDataCount2 - 1);
 
                 if (clsCommon.SPLINE_HOKANX_FLAG == 0)
                 {
                     for (int i = 0; i < clsGraphLib.gDataCount2; i++)
                     {
-                        clsGraphLib.gDataX2[i] = awkWork + awkWork2 * i;
+                        clsGraphLib.gDataX2[i] = firstX + xStep * i;
                     }
                 }
                 else
@@ -2581,18 +2569,16 @@ namespace SignalSmoothing
 
                 Application.DoEvents();
 
-                double awkWork = 0f;
-                double awkWork2 = 0f;
-                awkWork = clsGraphLib.gDataX[0];
+                double firstX = clsGraphLib.gDataX[0];
 
                 // This uses the same even-grid spacing as the spline path, for example 0 to 10
                 // over 101 points gives steps of 0.1.
-                awkWork2 = (clsGraphLib.gDataX[clsGraphLib.gDataCount - 1] - awkWork) / (clsGraphLib.gDataCount2 - 1);
+                double xStep = (clsGraphLib.gDataX[clsGraphLib.gDataCount - 1] - firstX) / (clsGraphLib.gDataCount2 - 1);
                 if (clsCommon.LSM_HOKANX_FLAG == 0)
                 {
                     for (int i = 0; i < clsGraphLib.gDataCount2; i++)
                     {
-                        clsGraphLib.gDataX2[i] = awkWork + awkWork2 * i;
+                        clsGraphLib.gDataX2[i] = firstX + xStep * i;
                     }
                 }
                 else

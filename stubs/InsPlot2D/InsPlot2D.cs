@@ -1,6 +1,6 @@
 // Stand-in for the commercial InsPlot2D plotting library, which can't be had here.
 // It provides only the members that SignalSmoothing uses (clsGraphLib in frm_SetupShirley.cs
-// and the PlotSurface2D1 control of SignalSmoothing.Form1.cs), and it hands the actual drawing
+// and the PlotSurface2D1 control of frm_main.cs), and it hands the actual drawing
 // on to ZedGraph (ZedGraphControl / GraphPane). It is written from those callers alone.
 // It checks no serial key and unlocks nothing: the SerialNumber* members are plain properties.
 
