@@ -66,7 +66,7 @@ namespace SignalSmoothing
         public static int SAVGOL2_NR_CONVLV = 0;
         public static int SAVGOL2_DEFAULT_LD = 0;
         public static double SAVGOL2_EPSILON = 1.0e-20;
-        public static double[] SHIRLEY2_C=null;
+        public static double[] SAVGOL2_C=null;
 
         private static int Keep=0;
         private static int Power2 = 0;
@@ -174,7 +174,7 @@ namespace SignalSmoothing
         {
             int ret = 0;
 
-            int i1,nh,n,j,i,k,m,nn;
+            int nh,n,j,i,k,m,nn;
             int n2 = (int)Math.Pow( 2, aLnN );
 
             nh = (int)( n2/2.0f + 0.5f );
@@ -195,7 +195,7 @@ namespace SignalSmoothing
                 k = nh;
                 while ( k < j)  
                 {
-                    j = (int)( j - k );
+                    j = j - k;
                     k = (int)( k / 2.0f + 0.5f );
                 }
                 j = j + k;
@@ -215,7 +215,7 @@ namespace SignalSmoothing
 
                 for ( j = 1 ; j <= nh ; j++ )
                 {
-                    for ( i = j ; i <= n2 ; i = (int)( i + nn ) )
+                    for ( i = j ; i <= n2 ; i = i + nn )
                     {
                         m = i + nh;
                         TR = aFR[m] * WR - aFI[m] * WI;
@@ -234,10 +234,10 @@ namespace SignalSmoothing
 
 
             double FACT = 1 / Math.Sqrt( n2 );
-            for ( i1 = 1 ; i1 <= n2 ; i1++ )
+            for ( i = 1 ; i <= n2 ; i++ )
             {
-                aFR[i1] = aFR[i1] * FACT;
-                aFI[i1] = aFI[i1] * FACT;
+                aFR[i] = aFR[i] * FACT;
+                aFI[i] = aFI[i] * FACT;
             }
 
             return ret;
@@ -255,10 +255,10 @@ namespace SignalSmoothing
                 return -1;
 
             int i;
-            int LedPoint = 0;
+            int PointsL = 0;
             int PointsR = aDataX.Length - 1;
 
-            double MyValue = 0;
+            double SmoothedX = 0;
             double[] dX = null, LOESS_W = null;
 
             Array.Resize<double>(ref aSmoothedY, aLOESSCnt);   
@@ -274,9 +274,9 @@ namespace SignalSmoothing
 
             for ( int sm = 0 ; sm < aLOESSCnt ; sm++ )
             {
-                MyValue = aSmoothedX[sm];
+                SmoothedX = aSmoothedX[sm];
 
-                LedPoint = 0;
+                PointsL = 0;
                 PointsR = aDataX.Length - 1;
 
 
@@ -284,31 +284,31 @@ namespace SignalSmoothing
                 Array.Clear(LOESS_W, 0, LOESS_W.Length);
 
 
-                for ( i = LedPoint ; i <= PointsR ; i++ )
+                for ( i = PointsL ; i <= PointsR ; i++ )
                 {
-                    dX[i] = Math.Abs( aDataX[i] - MyValue );
+                    dX[i] = Math.Abs( aDataX[i] - SmoothedX );
                 }
 
-                while ( PointsR + 1 - LedPoint > aPointValue )
+                while ( PointsR + 1 - PointsL > aPointValue )
                 {
-                    if ( dX[LedPoint] > dX[PointsR] ) 
+                    if ( dX[PointsL] > dX[PointsR] ) 
                     {
-                        LedPoint++;
+                        PointsL++;
                     }
-                    else if ( dX[LedPoint] < dX[PointsR] )
+                    else if ( dX[PointsL] < dX[PointsR] )
                     {
                         PointsR--;
                     }
                     else
                     {
-                        LedPoint++;
+                        PointsL++;
                         PointsR--; 
                     }
                 }
 
                 double dMaxdX = -1;
 
-                for ( i = LedPoint ; i <= PointsR ; i++ )   
+                for ( i = PointsL ; i <= PointsR ; i++ )   
                 {
                     if ( dX[i] > dMaxdX )
                     {
@@ -316,7 +316,7 @@ namespace SignalSmoothing
                     }
                 }
 
-                for ( i = LedPoint ; i <= PointsR ; i++ )
+                for ( i = PointsL ; i <= PointsR ; i++ )
                 {
                     LOESS_W[i] = 
                         /* Triblecube W(i)= */ 
@@ -331,7 +331,7 @@ namespace SignalSmoothing
                 SUMYW = 0;
                 SUMYXW = 0;
             
-                for ( i = LedPoint ; i <= PointsR ; i++ )
+                for ( i = PointsL ; i <= PointsR ; i++ )
                 {
                     SUMW += LOESS_W[i];                      // SUM     W
                     SUMXW += aDataX[i] * LOESS_W[i];   // SUM X    W
@@ -344,7 +344,7 @@ namespace SignalSmoothing
                 BETA1 = (SUMW * SUMYXW - SUMXW * SUMYW) / DRTRM;
                 BETA0 = (SUMXXW * SUMYW - SUMXW * SUMYXW) / DRTRM;
 
-                aSmoothedY[sm] = BETA1 * MyValue + BETA0;
+                aSmoothedY[sm] = BETA1 * SmoothedX + BETA0;
             
             }            
         
@@ -628,7 +628,7 @@ namespace SignalSmoothing
                 }
                 else
                 {
-                    n = (int)(aMaxPt - aGigen +2);
+                    n = aMaxPt - aGigen +2;
                 }
 
                 pti = n / ((double)aBezierCnt-1);
@@ -678,7 +678,7 @@ namespace SignalSmoothing
                 {
                     for (i = 0; i < Bt.Length; i++)
                     {
-                        Bt[i] = (double)((i));
+                        Bt[i] = i;
                     }
 
                 }
@@ -734,7 +734,7 @@ namespace SignalSmoothing
                         U2 = U2 + (aMaxPt + 1.0);
                     }
 
-                    ret = (double)BezierB(0, k, U2, aMaxPt);
+                    ret = BezierB(0, k, U2, aMaxPt);
 
                     return ret;
                 }
@@ -745,7 +745,7 @@ namespace SignalSmoothing
                 {
                     if ( Bt[i] <= U && U < Bt[i+1] )  
                     {
-                        ret = (double)1.0;
+                        ret = 1.0;
                     }
                     else if (U == aMaxPt && Bt[i]  <= U && U <= Bt[i+1])
                     {
@@ -808,7 +808,7 @@ namespace SignalSmoothing
                     PF = PtX[i] * BezierB(i, aBCtrlPt, U, aMaxPt);
                     SF = SF + PF;
                 }
-                ret = (double)SF;
+                ret = SF;
             }
             catch (Exception e)
             {
@@ -832,7 +832,7 @@ namespace SignalSmoothing
                     SF = SF + PF;
 
                 }
-                ret = (double)SF;
+                ret = SF;
             }
             catch (Exception e)
             {
@@ -879,9 +879,9 @@ namespace SignalSmoothing
                 }
                
                 if (WLSM_LOG_Y==1)
-                    Y[gg] = (double)Math.Log(aDataY[gg]);
+                    Y[gg] = Math.Log(aDataY[gg]);
                 else
-                    Y[gg] = (double)aDataY[gg];    
+                    Y[gg] = aDataY[gg];    
              
                 if (aWeight[gg] < 1)  
                     aWeight[gg] = 1 ;   
@@ -905,7 +905,7 @@ namespace SignalSmoothing
                         if (m == 0)
                             sumc = WLSM_ALPHA[m];      
                         else
-                            sumc = sumc + WLSM_ALPHA[m] * (double)Math.Pow(aSmoothedX[gg],m);     
+                            sumc = sumc + WLSM_ALPHA[m] * Math.Pow(aSmoothedX[gg],m);     
                         aSmoothedY[gg] = (WLSM_LOG_Y == 1) ? Math.Exp(sumc) : sumc;
                     }
                 }
@@ -997,7 +997,7 @@ namespace SignalSmoothing
 
                     for (k = 0; k < ni; k++)
                     {
-                        E[i, j] += (double) W[k] * (double) X[i,k] * (double) X[j,k];
+                        E[i, j] += W[k] * X[i,k] * X[j,k];
                     }
 
                 }
@@ -1005,7 +1005,7 @@ namespace SignalSmoothing
 
                 for (m = 0; m < ni; m++)
                 {
-                    Z[i] = Z[i] + (double)W[m] * (double) X[i,m] * (double)Y[m];
+                    Z[i] = Z[i] + W[m] * X[i,m] * Y[m];
                 }
 
             }
@@ -1022,7 +1022,7 @@ namespace SignalSmoothing
   
                 for (j = 0; j < mi; j++)
                 {
-                    aC[i]=aC[i] + (double)(E[i,j] ) * (double)Z[j];
+                    aC[i]=aC[i] + E[i,j] * Z[j];
                 }
             }
 
@@ -1031,8 +1031,8 @@ namespace SignalSmoothing
             wsum = 0;
             for (i = 0; i < ni; i++)
             {
-                sumy = sumy + (double)W[i] * (double)Y[i];
-                wsum = wsum + (double)W[i];
+                sumy = sumy + W[i] * Y[i];
+                wsum = wsum + W[i];
             }
             dmean = sumy / wsum;
 
@@ -1042,12 +1042,12 @@ namespace SignalSmoothing
 
                 for (j = 0; j < mi; j++)
                 {
-                    YH[i] = YH[i] + (double)aC[j] * X[j,i];
+                    YH[i] = YH[i] + aC[j] * X[j,i];
                 }
 
                 yerr[i] = YH[i] - Y[i];  
-                SST = SST + (double)W[i] * ((double)Y[i] - dmean) * ((double)Y[i] - dmean);
-                SSE = SSE + (double)W[i] * (double) yerr[i] * (double) yerr[i];
+                SST = SST + W[i] * (Y[i] - dmean) * (Y[i] - dmean);
+                SSE = SSE + W[i] * yerr[i] * yerr[i];
             }
 
             double smse;   
@@ -1070,7 +1070,7 @@ namespace SignalSmoothing
             {
                 for (j = 0; j < mi; j++)
                 {
-                    E[i, j] = (double)E[i, j] * (double)smse;
+                    E[i, j] = E[i, j] * smse;
                 }
                 sigma[i] = System.Math.Sqrt(E[i, i]);
             }
@@ -1121,7 +1121,7 @@ namespace SignalSmoothing
                 }
 
                 e[m] = 0;
-                b[m] = 1 / (double) V[m,m];
+                b[m] = 1 / V[m,m];
                 a[m] = 1;
                 V[m, m] = 0;
 
@@ -1299,7 +1299,7 @@ namespace SignalSmoothing
                     for (i = 0; i< LastPt-1; i++)
                     {
                         SHIRLEY_DATA_BKG[i] = aDataY[i+1] - dBkgd[i];
-                        Energy = Energy + (double) SHIRLEY_DATA_BKG[i];
+                        Energy = Energy + SHIRLEY_DATA_BKG[i];
                     }
 
                     TotalEnergyTest += 0.1f * (Energy - TotalEnergyTest);
@@ -1357,9 +1357,9 @@ namespace SignalSmoothing
                 {
                     int n;   
                     int nk = aPointValueNL + aPointValueNR + 3;   
-                    Array.Resize<double>(ref SHIRLEY2_C, nk);   
-                    Array.Clear(SHIRLEY2_C, 0, SHIRLEY2_C.Length);
-                    ret = sgcoeff(SHIRLEY2_C, np, aPointValueNL, aPointValueNR, aDefLD , aGigenM);
+                    Array.Resize<double>(ref SAVGOL2_C, nk);   
+                    Array.Clear(SAVGOL2_C, 0, SAVGOL2_C.Length);
+                    ret = sgcoeff(SAVGOL2_C, np, aPointValueNL, aPointValueNR, aDefLD , aGigenM);
                 
                     if (ret == 0)
                     {
@@ -1372,11 +1372,11 @@ namespace SignalSmoothing
                                 {
                                     if (n <= 0)
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
+                                        aSmoothedY[i] += SAVGOL2_C[1 - n] * aDataY[i + n];
                                     }
                                     else
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
+                                        aSmoothedY[i] += SAVGOL2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                     }
                                 }
                             }
@@ -1388,11 +1388,11 @@ namespace SignalSmoothing
                             {
                                 if (n <= 0)
                                 {
-                                    aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
+                                    aSmoothedY[i] += SAVGOL2_C[1 - n] * aDataY[i + n];
                                 }
                                 else
                                 {
-                                    aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
+                                    aSmoothedY[i] += SAVGOL2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                 }
                             }
                         }
@@ -1405,11 +1405,11 @@ namespace SignalSmoothing
                                 {
                                     if (n <= 0)
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[1 - n] * aDataY[i + n];
+                                        aSmoothedY[i] += SAVGOL2_C[1 - n] * aDataY[i + n];
                                     }
                                     else
                                     {
-                                        aSmoothedY[i] += SHIRLEY2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
+                                        aSmoothedY[i] += SAVGOL2_C[aPointValueNR + aPointValueNL + 2 - n] * aDataY[i + n];
                                     }
                                 }
                             }
