@@ -285,16 +285,16 @@ namespace SignalSmoothing
         /// (YAxis2) instead of the default axes. Flag 1 also decides whether PLOT2D_QUIT builds
         /// YAxis2.
         /// </summary>
-        public static bool PLOT2D_LinePlotLightYAxisFlag1 = true;
-        public static bool PLOT2D_LinePlotLightYAxisFlag2 = true;
+        public static bool PLOT2D_LinePlotRightYAxisFlag1 = true;
+        public static bool PLOT2D_LinePlotRightYAxisFlag2 = true;
 
         public static Color PLOT2D_LinePlotColor1 = Color.Black;
-        public static float PLOT2D_LinePlotSize1 = (float)0.1;
+        public static float PLOT2D_LinePlotSize1 = 0.1f;
         public static System.Drawing.Drawing2D.DashStyle PLOT2D_LinePlotStyle1 = System.Drawing.Drawing2D.DashStyle.Solid;
         public static string PLOT2D_LinePlotLegendLabel1 = "";//graphLegendPlot1
 
         public static Color PLOT2D_LinePlotColor2 = Color.Black;
-        public static float PLOT2D_LinePlotSize2 = (float)0.1;
+        public static float PLOT2D_LinePlotSize2 = 0.1f;
         public static System.Drawing.Drawing2D.DashStyle PLOT2D_LinePlotStyle2 = System.Drawing.Drawing2D.DashStyle.Solid;
         public static string PLOT2D_LinePlotLegendLabel2 = "";//graphLegendPlot2
 
@@ -325,9 +325,9 @@ namespace SignalSmoothing
             //grid線
             if (PLOT2D_LinePlotGridFlag)
             {
-                System.Drawing.Pen majorGridPen = new System.Drawing.Pen(Color.LightGray, (float)0.1);
+                System.Drawing.Pen majorGridPen = new System.Drawing.Pen(Color.LightGray, 0.1f);
                 majorGridPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                System.Drawing.Pen minorGridPen = new System.Drawing.Pen(Color.DarkGray, (float)0.1);
+                System.Drawing.Pen minorGridPen = new System.Drawing.Pen(Color.DarkGray, 0.1f);
                 minorGridPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 
                 InsPlot2D.Grid grid1 = new InsPlot2D.Grid();
@@ -354,14 +354,12 @@ namespace SignalSmoothing
                 legend1.XOffset = PLOT2D_LinePlotLegendXOffset;
                 legend1.YOffset = PLOT2D_LinePlotLegendYOffset;
                 legend1.BorderStyle = PLOT2D_LinePlotLegendBorderType;
-                legend1.Font = new Font("Arial", (float)8.0, FontStyle.Bold);
+                legend1.Font = new Font("Arial", 8.0f, FontStyle.Bold);
 
                 legend1.BackgroundColor = PLOT2D_BackColor;
                 legend1.TextColor = PLOT2D_AxisColor;
 
                 aPlotSurface2D1.Legend = legend1;
-                // LegendZOrder 1 is taken from the note beside it: 1 draws signs only, -1 lines
-                // only, +1 both.
                 aPlotSurface2D1.LegendZOrder = 1;//+1:both,-1:line,1:sign
             }
 
@@ -378,8 +376,8 @@ namespace SignalSmoothing
             xBottom1.TickTextColor = PLOT2D_LinePlotXAxisColor;
             xBottom1.StartLabelEnabled = true;
             xBottom1.EndLabelEnabled = true;
-            xBottom1.LabelFont = new Font("Arial", (float)6.0, FontStyle.Regular);
-            xBottom1.TickTextFont = new Font("Arial", (float)6.0, FontStyle.Regular);
+            xBottom1.LabelFont = new Font("Arial", 6.0f, FontStyle.Regular);
+            xBottom1.TickTextFont = new Font("Arial", 6.0f, FontStyle.Regular);
             aPlotSurface2D1.XAxis1 = xBottom1;
 
 
@@ -388,31 +386,31 @@ namespace SignalSmoothing
             yLeft1.AutoScaleText = true;
             // Y is padded by 10% of its span. For example, Y 0..10 gives -1..11. If Y_MIN equals
             // Y_MAX the span is zero, so no padding is added.
-            yLeft1.WorldMin = PLOT2D_Y_MIN - (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * (float)0.1;
-            yLeft1.WorldMax = PLOT2D_Y_MAX + (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * (float)0.1;
+            yLeft1.WorldMin = PLOT2D_Y_MIN - (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * 0.1f;
+            yLeft1.WorldMax = PLOT2D_Y_MAX + (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * 0.1f;
             yLeft1.AxisColor = PLOT2D_LinePlotYAxisColor;
             yLeft1.LabelColor = PLOT2D_LinePlotYAxisColor;
             yLeft1.TickTextColor = PLOT2D_LinePlotYAxisColor;
             yLeft1.Label = PLOT2D_LinePlotYAxisTitle;
-            yLeft1.LabelFont = new Font("Arial", (float)6.0, FontStyle.Regular);
-            yLeft1.TickTextFont = new Font("Arial", (float)6.0, FontStyle.Regular);
+            yLeft1.LabelFont = new Font("Arial", 6.0f, FontStyle.Regular);
+            yLeft1.TickTextFont = new Font("Arial", 6.0f, FontStyle.Regular);
             aPlotSurface2D1.YAxis1 = yLeft1;
 
 
             //Y2
-            if ((PLOT2D_LinePlotLightYAxisFlag1))
+            if (PLOT2D_LinePlotRightYAxisFlag1)
             {
-                InsPlot2D.LinearAxis yLeft2 = new InsPlot2D.LinearAxis(aPlotSurface2D1.YAxis2);
-                yLeft2.AutoScaleText = true;
-                yLeft2.WorldMin = PLOT2D_Y2_MIN - (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * (float)0.1;
-                yLeft2.WorldMax = PLOT2D_Y2_MAX + (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * (float)0.1;
-                yLeft2.AxisColor = PLOT2D_LinePlotYAxisColor;
-                yLeft2.LabelColor = PLOT2D_LinePlotYAxisColor2;
-                yLeft2.TickTextColor = PLOT2D_LinePlotYAxisColor2;
-                yLeft2.Label = PLOT2D_LinePlotYAxisTitle2;
-                yLeft2.LabelFont = new Font("Arial", (float)6.0, FontStyle.Regular);
-                yLeft2.TickTextFont = new Font("Arial", (float)6.0, FontStyle.Regular);
-                aPlotSurface2D1.YAxis2 = yLeft2;
+                InsPlot2D.LinearAxis yRight2 = new InsPlot2D.LinearAxis(aPlotSurface2D1.YAxis2);
+                yRight2.AutoScaleText = true;
+                yRight2.WorldMin = PLOT2D_Y2_MIN - (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * 0.1f;
+                yRight2.WorldMax = PLOT2D_Y2_MAX + (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * 0.1f;
+                yRight2.AxisColor = PLOT2D_LinePlotYAxisColor;
+                yRight2.LabelColor = PLOT2D_LinePlotYAxisColor2;
+                yRight2.TickTextColor = PLOT2D_LinePlotYAxisColor2;
+                yRight2.Label = PLOT2D_LinePlotYAxisTitle2;
+                yRight2.LabelFont = new Font("Arial", 6.0f, FontStyle.Regular);
+                yRight2.TickTextFont = new Font("Arial", 6.0f, FontStyle.Regular);
+                aPlotSurface2D1.YAxis2 = yRight2;
             }
 
 
@@ -420,7 +418,7 @@ namespace SignalSmoothing
             if ("" != PLOT2D_LinePlotTitle1.Trim())
             {
                 aPlotSurface2D1.TitleColor = PLOT2D_AxisColor;
-                aPlotSurface2D1.TitleFont = new Font("Arial", (float)8.0, FontStyle.Regular);
+                aPlotSurface2D1.TitleFont = new Font("Arial", 8.0f, FontStyle.Regular);
                 aPlotSurface2D1.Title = PLOT2D_LinePlotTitle1.Trim();
             }
 
@@ -432,8 +430,8 @@ namespace SignalSmoothing
             // These settings are applied after the axes are assigned, so they override the earlier
             // ones. For example, the axis fonts end up at 8 pt, not 6 pt.
             aPlotSurface2D1.XAxis1.AxisColor = PLOT2D_LinePlotXAxisColor;
-            aPlotSurface2D1.XAxis1.LabelFont = new Font("Arial", (float)8.0, FontStyle.Regular);
-            aPlotSurface2D1.XAxis1.TickTextFont = new Font("Arial", (float)8.0, FontStyle.Regular);
+            aPlotSurface2D1.XAxis1.LabelFont = new Font("Arial", 8.0f, FontStyle.Regular);
+            aPlotSurface2D1.XAxis1.TickTextFont = new Font("Arial", 8.0f, FontStyle.Regular);
             aPlotSurface2D1.XAxis1.LabelBrush = Brushes.Black;
             aPlotSurface2D1.XAxis1.TickTextColor = PLOT2D_LinePlotXAxisColor;
             aPlotSurface2D1.XAxis1.Label = PLOT2D_LinePlotXAxisTitle;
@@ -441,13 +439,13 @@ namespace SignalSmoothing
 
 
             aPlotSurface2D1.YAxis1.AxisColor = PLOT2D_LinePlotYAxisColor;
-            aPlotSurface2D1.YAxis1.LabelFont = new Font("Arial", (float)8.0, FontStyle.Regular);
-            aPlotSurface2D1.YAxis1.TickTextFont = new Font("Arial", (float)8.0, FontStyle.Regular);
+            aPlotSurface2D1.YAxis1.LabelFont = new Font("Arial", 8.0f, FontStyle.Regular);
+            aPlotSurface2D1.YAxis1.TickTextFont = new Font("Arial", 8.0f, FontStyle.Regular);
             aPlotSurface2D1.YAxis1.Label = PLOT2D_LinePlotYAxisTitle;
             aPlotSurface2D1.YAxis1.LabelOffset = 5;
             aPlotSurface2D1.YAxis1.AutoScaleText = true;
-            aPlotSurface2D1.YAxis1.WorldMin = PLOT2D_Y_MIN - (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * (float)0.1;
-            aPlotSurface2D1.YAxis1.WorldMax = PLOT2D_Y_MAX + (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * (float)0.1;
+            aPlotSurface2D1.YAxis1.WorldMin = PLOT2D_Y_MIN - (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * 0.1f;
+            aPlotSurface2D1.YAxis1.WorldMax = PLOT2D_Y_MAX + (PLOT2D_Y_MAX - PLOT2D_Y_MIN) * 0.1f;
 
             aPlotSurface2D1.YAxis1.LabelColor = PLOT2D_LinePlotYAxisColor;
             aPlotSurface2D1.YAxis1.TickTextColor = PLOT2D_LinePlotYAxisColor;
@@ -458,15 +456,15 @@ namespace SignalSmoothing
             if (aPlotSurface2D1.YAxis2 != null)
             {
                 aPlotSurface2D1.YAxis2.AxisColor = PLOT2D_LinePlotYAxisColor;
-                aPlotSurface2D1.YAxis2.LabelFont = new Font("Arial", (float)8.0, FontStyle.Regular);
-                aPlotSurface2D1.YAxis2.TickTextFont = new Font("Arial", (float)8.0, FontStyle.Regular);
+                aPlotSurface2D1.YAxis2.LabelFont = new Font("Arial", 8.0f, FontStyle.Regular);
+                aPlotSurface2D1.YAxis2.TickTextFont = new Font("Arial", 8.0f, FontStyle.Regular);
                 aPlotSurface2D1.YAxis2.LabelBrush = Brushes.Black;
                 aPlotSurface2D1.YAxis2.TickTextBrush = Brushes.Black;
                 aPlotSurface2D1.YAxis2.Label = PLOT2D_LinePlotYAxisTitle2;
                 aPlotSurface2D1.YAxis2.LabelOffset = 5;
                 aPlotSurface2D1.YAxis2.AutoScaleText = true;
-                aPlotSurface2D1.YAxis2.WorldMin = PLOT2D_Y2_MIN - (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * (float)0.1;
-                aPlotSurface2D1.YAxis2.WorldMax = PLOT2D_Y2_MAX + (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * (float)0.1;
+                aPlotSurface2D1.YAxis2.WorldMin = PLOT2D_Y2_MIN - (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * 0.1f;
+                aPlotSurface2D1.YAxis2.WorldMax = PLOT2D_Y2_MAX + (PLOT2D_Y2_MAX - PLOT2D_Y2_MIN) * 0.1f;
 
                 aPlotSurface2D1.YAxis2.LabelColor = PLOT2D_LinePlotYAxisColor2;
                 aPlotSurface2D1.YAxis2.TickTextColor = PLOT2D_LinePlotYAxisColor2;
@@ -501,8 +499,8 @@ namespace SignalSmoothing
             LinePlot1_ori.Label = PLOT2D_LinePlotLegendLabel1.Trim();//81モード　#凡例表示
             // The line, markers and labels all follow this one flag, so they stay on the same Y
             // axis.
-            bool lightYAxis = PLOT2D_LinePlotLightYAxisFlag1;
-            if (lightYAxis == false)
+            bool rightYAxis = PLOT2D_LinePlotRightYAxisFlag1;
+            if (rightYAxis == false)
             {
                 aPlotSurface2D1.Add(LinePlot1_ori);
             }
@@ -512,14 +510,13 @@ namespace SignalSmoothing
             }
 
 
-            bool markOnOff=PLOT2D_LinePlotMarkOnOff1;
-            if (markOnOff)
+            if (PLOT2D_LinePlotMarkOnOff1)
             { 
                 // Markers are added after the line so they are drawn over it.
                 InsPlot2D.Marker marker1_ori = new InsPlot2D.Marker(
                                  PLOT2D_LinePlotMarkType1,
                                  PLOT2D_LinePlotMarkSize1,
-                                 new System.Drawing.Pen(PLOT2D_LinePlotMarkColor1, (float)2.5)
+                                 new System.Drawing.Pen(PLOT2D_LinePlotMarkColor1, 2.5f)
                                                                         );
                 InsPlot2D.PointPlot pointPlot1_ori = new InsPlot2D.PointPlot(marker1_ori);
                 pointPlot1_ori.AbscissaData = aXData;
@@ -529,7 +526,7 @@ namespace SignalSmoothing
                 // label.
                 pointPlot1_ori.ShowInLegend = false;
                 pointPlot1_ori.Marker.FillBrush = new SolidBrush(PLOT2D_LinePlotFillBrushColor1);
-                if (lightYAxis == false)
+                if (rightYAxis == false)
                 {
                     aPlotSurface2D1.Add(pointPlot1_ori);
                 }
@@ -543,8 +540,7 @@ namespace SignalSmoothing
             // Lets the window handle pending messages between adding the markers and adding the
             // labels.
             Application.DoEvents();
-            bool labelOnOff = PLOT2D_LinePlotLabelOnOff1;
-            if (labelOnOff)
+            if (PLOT2D_LinePlotLabelOnOff1)
             { 
                 //label 番号表示
                 InsPlot2D.LabelPointPlot labelPointPlt1 = new InsPlot2D.LabelPointPlot();
@@ -554,10 +550,10 @@ namespace SignalSmoothing
                 labelPointPlt1.LabelTextPosition = InsPlot2D.LabelPointPlot.LabelPositions.Above;
                 labelPointPlt1.Marker = new InsPlot2D.Marker(InsPlot2D.Marker.MarkerType.None, 10);
                 labelPointPlt1.Marker.Color = PLOT2D_LinePlotColor1;
-                labelPointPlt1.Font = new Font("Arial", (float)10.0, FontStyle.Bold);
+                labelPointPlt1.Font = new Font("Arial", 10.0f, FontStyle.Bold);
                 labelPointPlt1.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor1);
                 labelPointPlt1.ShowInLegend = false;
-                if (lightYAxis == false)
+                if (rightYAxis == false)
                 {
                     aPlotSurface2D1.Add(labelPointPlt1);
                 }
@@ -570,74 +566,72 @@ namespace SignalSmoothing
 
         /// <summary>
         /// Same as PLOT2D_ADD_LINEPLOT_1, but reads the series-2 fields, including
-        /// PLOT2D_LinePlotLightYAxisFlag2, to choose the axis.
+        /// PLOT2D_LinePlotRightYAxisFlag2, to choose the axis.
         /// </summary>
-        public static void PLOT2D_ADD_LINEPLOT_2(InsPlot2D.Windows.PlotSurface2D aPlotSurface2D2, double[] aXData, double[] aYData, string[] aLabelStr)
+        public static void PLOT2D_ADD_LINEPLOT_2(InsPlot2D.Windows.PlotSurface2D aPlotSurface2D1, double[] aXData, double[] aYData, string[] aLabelStr)
         {
-            InsPlot2D.LinePlot LinePlot1_ori = new InsPlot2D.LinePlot();
-            LinePlot1_ori.AbscissaData = aXData;
-            LinePlot1_ori.OrdinateData = aYData;
-            LinePlot1_ori.Pen = new System.Drawing.Pen(PLOT2D_LinePlotColor2, PLOT2D_LinePlotSize2);
-            LinePlot1_ori.Pen.DashStyle = PLOT2D_LinePlotStyle2;
-            LinePlot1_ori.Label = PLOT2D_LinePlotLegendLabel2.Trim();//81モード　#凡例表示
-            bool lightYAxis = PLOT2D_LinePlotLightYAxisFlag2;
-            if (lightYAxis == false)
+            InsPlot2D.LinePlot LinePlot2_ori = new InsPlot2D.LinePlot();
+            LinePlot2_ori.AbscissaData = aXData;
+            LinePlot2_ori.OrdinateData = aYData;
+            LinePlot2_ori.Pen = new System.Drawing.Pen(PLOT2D_LinePlotColor2, PLOT2D_LinePlotSize2);
+            LinePlot2_ori.Pen.DashStyle = PLOT2D_LinePlotStyle2;
+            LinePlot2_ori.Label = PLOT2D_LinePlotLegendLabel2.Trim();//81モード　#凡例表示
+            bool rightYAxis = PLOT2D_LinePlotRightYAxisFlag2;
+            if (rightYAxis == false)
             {
-                aPlotSurface2D2.Add(LinePlot1_ori);
+                aPlotSurface2D1.Add(LinePlot2_ori);
             }
             else
             {
-                aPlotSurface2D2.Add(LinePlot1_ori, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
+                aPlotSurface2D1.Add(LinePlot2_ori, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
             }
 
 
-            bool markOnOff = PLOT2D_LinePlotMarkOnOff2;
-            if (markOnOff)
+            if (PLOT2D_LinePlotMarkOnOff2)
             {
-                InsPlot2D.Marker marker1_ori = new InsPlot2D.Marker(
+                InsPlot2D.Marker marker2_ori = new InsPlot2D.Marker(
                                  PLOT2D_LinePlotMarkType2,
                                  PLOT2D_LinePlotMarkSize2,
-                                 new System.Drawing.Pen(PLOT2D_LinePlotMarkColor2, (float)2.5)
+                                 new System.Drawing.Pen(PLOT2D_LinePlotMarkColor2, 2.5f)
                                                                         );
-                InsPlot2D.PointPlot pointPlot1_ori = new InsPlot2D.PointPlot(marker1_ori);
-                pointPlot1_ori.AbscissaData = aXData;
-                pointPlot1_ori.OrdinateData = aYData;
-                pointPlot1_ori.Label = "";//　大きな○　# 凡例表示
-                pointPlot1_ori.ShowInLegend = false;
-                pointPlot1_ori.Marker.FillBrush = new SolidBrush(PLOT2D_LinePlotFillBrushColor2);
-                if (lightYAxis == false)
+                InsPlot2D.PointPlot pointPlot2_ori = new InsPlot2D.PointPlot(marker2_ori);
+                pointPlot2_ori.AbscissaData = aXData;
+                pointPlot2_ori.OrdinateData = aYData;
+                pointPlot2_ori.Label = "";//　大きな○　# 凡例表示
+                pointPlot2_ori.ShowInLegend = false;
+                pointPlot2_ori.Marker.FillBrush = new SolidBrush(PLOT2D_LinePlotFillBrushColor2);
+                if (rightYAxis == false)
                 {
-                    aPlotSurface2D2.Add(pointPlot1_ori);
+                    aPlotSurface2D1.Add(pointPlot2_ori);
                 }
                 else
                 {
-                    aPlotSurface2D2.Add(pointPlot1_ori, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
+                    aPlotSurface2D1.Add(pointPlot2_ori, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
                 }
             }
 
 
             Application.DoEvents();
-            bool labelOnOff = PLOT2D_LinePlotLabelOnOff2;
-            if (labelOnOff)
+            if (PLOT2D_LinePlotLabelOnOff2)
             {
                 //label 番号表示
-                InsPlot2D.LabelPointPlot labelPointPlt1 = new InsPlot2D.LabelPointPlot();
-                labelPointPlt1.AbscissaData = aXData;
-                labelPointPlt1.OrdinateData = aYData;
-                labelPointPlt1.TextData = aLabelStr;
-                labelPointPlt1.LabelTextPosition = InsPlot2D.LabelPointPlot.LabelPositions.Above;
-                labelPointPlt1.Marker = new InsPlot2D.Marker(InsPlot2D.Marker.MarkerType.None, 10);
-                labelPointPlt1.Marker.Color = PLOT2D_LinePlotColor2;
-                labelPointPlt1.Font = new Font("Arial", (float)10.0, FontStyle.Bold);
-                labelPointPlt1.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor2);
-                labelPointPlt1.ShowInLegend = false;
-                if (lightYAxis == false)
+                InsPlot2D.LabelPointPlot labelPointPlt2 = new InsPlot2D.LabelPointPlot();
+                labelPointPlt2.AbscissaData = aXData;
+                labelPointPlt2.OrdinateData = aYData;
+                labelPointPlt2.TextData = aLabelStr;
+                labelPointPlt2.LabelTextPosition = InsPlot2D.LabelPointPlot.LabelPositions.Above;
+                labelPointPlt2.Marker = new InsPlot2D.Marker(InsPlot2D.Marker.MarkerType.None, 10);
+                labelPointPlt2.Marker.Color = PLOT2D_LinePlotColor2;
+                labelPointPlt2.Font = new Font("Arial", 10.0f, FontStyle.Bold);
+                labelPointPlt2.LabelBrush = new SolidBrush(PLOT2D_LinePlotColor2);
+                labelPointPlt2.ShowInLegend = false;
+                if (rightYAxis == false)
                 {
-                    aPlotSurface2D2.Add(labelPointPlt1);
+                    aPlotSurface2D1.Add(labelPointPlt2);
                 }
                 else
                 {
-                    aPlotSurface2D2.Add(labelPointPlt1, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
+                    aPlotSurface2D1.Add(labelPointPlt2, InsPlot2D.PlotSurface2D.XAxisPosition.Bottom, InsPlot2D.PlotSurface2D.YAxisPosition.Right);
                 }
             }
 
@@ -646,16 +640,16 @@ namespace SignalSmoothing
 
 
         /// <summary>
-        /// Settings for a bar series. The methods shown here do not read them.
+        /// Settings for a bar series. Nothing reads them.
         /// </summary>
-        public static bool PLOT2D_BarPlotLightYAxisFlag1 = false;
+        public static bool PLOT2D_BarPlotRightYAxisFlag1 = false;
         public static Color PLOT2D_BarPlotColor1 = Color.Cyan;
         public static Color PLOT2D_BarPlotFillBrushColor1 = Color.DarkCyan;
-        public static float PLOT2D_BarPlotSize1 = (float)3.0;
+        public static float PLOT2D_BarPlotSize1 = 3.0f;
         public static string PLOT2D_BarPlotLegendLabel1 = "";
         public static bool PLOT2D_BarPlotLabelOnOff1 = false;
-        public static float PLOT2D_BarPlotBarWidth1 = (float)10.0;
-        public static float PLOT2D_BarPlotOffSetX1 = (float)0.0;
+        public static float PLOT2D_BarPlotBarWidth1 = 10.0f;
+        public static float PLOT2D_BarPlotOffSetX1 = 0.0f;
 
 
 

@@ -1387,7 +1387,7 @@ namespace SignalSmoothing
 
             //データ１
 
-            clsGraphLib.PLOT2D_LinePlotLightYAxisFlag1 = false;
+            clsGraphLib.PLOT2D_LinePlotRightYAxisFlag1 = false;
 
             clsGraphLib.PLOT2D_LinePlotColor1 = System.Drawing.Color.Black;
             clsGraphLib.PLOT2D_LinePlotSize1 = 0.1f;
@@ -1403,7 +1403,7 @@ namespace SignalSmoothing
 
             //データ２
 
-            clsGraphLib.PLOT2D_LinePlotLightYAxisFlag2 = false;
+            clsGraphLib.PLOT2D_LinePlotRightYAxisFlag2 = false;
 
             clsGraphLib.PLOT2D_LinePlotColor2 = System.Drawing.Color.Red;
             clsGraphLib.PLOT2D_LinePlotSize2 = 1.5f;
