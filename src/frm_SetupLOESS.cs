@@ -64,7 +64,7 @@ namespace SignalSmoothing
             }
 
             // NumericUpDown throws if Value is out of range, so the stored value is clamped first.
-            this.numPoints.Maximum = (decimal)maxPoints;
+            this.numPoints.Maximum = maxPoints;
             this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.LOESS_POINTS);
 
             this.groupBox1.Text = "隣接平均法 Smoothing 設定 ( Input " + clsGraphLib.gDataCount.ToString() + " Points )";

@@ -78,7 +78,7 @@ namespace SignalSmoothing
             {
                 // For example, with gDataCount = 500 the spinner accepts 1 to 500 and the label
                 // reads "( 1 ～ 500 )".
-                this.numPoints.Maximum = (decimal)clsGraphLib.gDataCount;
+                this.numPoints.Maximum = clsGraphLib.gDataCount;
                 this.lblMaxPoints.Text = "( 1 ～ " + clsGraphLib.gDataCount.ToString() + " )";
                 this.numPoints.Value = clsCommon.Get_Range_Value(this.numPoints, clsSmoothing.SHIRLEY_POINTS);
             }
