@@ -1919,9 +1919,9 @@ namespace SignalSmoothing
 
                         cumulativePass = true;
                         // The loop starts at 1 because the first pass ran just above, giving
-                        // SAVGOL_SMOOTHMAXCNT passes in total. From here on cumulativePass is true, while
-                        // the first pass runs with it false. With a maximum count of 0 or 1, only
-                        // the single pass runs.
+                        // SAVGOL_SMOOTHMAXCNT passes in total. From here on cumulativePass is
+                        // true, while the first pass runs with it false. With a maximum count of
+                        // 0 or 1, only the single pass runs.
                         for (int i = 1; i < clsSmoothing.SAVGOL_SMOOTHMAXCNT; i++)
                         {
                             clsSmoothing.SAVITZKYGOLAY_Smoothing(clsGraphLib.gDataX, clsGraphLib.gDataY, clsGraphLib.gDataCount,
