@@ -476,19 +476,9 @@ namespace SignalSmoothing
 
             if (SAVGOL_LOGDATA)
             {
-                if (aCumulativeSmooth)
+                for (i = 0; i < aDataCnt; i++)
                 {
-                    for (i = 0; i < aDataCnt; i++)
-                    {
-                        aSmoothedY[i] = Math.Exp(aSmoothedY[i]);
-                    }
-                }
-                else
-                {
-                    for (i = 0; i < aDataCnt; i++)
-                    {
-                        aSmoothedY[i] = Math.Exp(aSmoothedY[i]);
-                    }
+                    aSmoothedY[i] = Math.Exp(aSmoothedY[i]);
                 }
             }
 
